@@ -1,0 +1,8 @@
+namespace Luminar.Filters.Interfaces
+{
+	public interface IFilterItem
+	{
+		virtual string GetParamName() => null;
+		virtual string GetName() => null;
+	}
+}

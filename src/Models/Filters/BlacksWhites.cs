@@ -1,0 +1,35 @@
+/*
+ * Exposes a filter's whites and blacks sliders as named properties resolved by key through
+ * FilterModel, with a constructor that only forwards to the base.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class BlacksWhites : FilterModel
+    {
+        #region Container
+
+        public BlacksWhites(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Each read calls GetEffect again; here the keys equal the property names.
+        /// </summary>
+        public Effects.EffectModel Whites => GetEffect("Whites");
+
+        public Effects.EffectModel Blacks => GetEffect("Blacks");
+
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+/*
+ * Exposes a filter's brightness and contrast sliders as named properties resolved by key through
+ * FilterModel, with a constructor that only forwards to the base.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class BrightnessContrast : FilterModel
+    {
+        #region Container
+
+        public BrightnessContrast(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Each read calls GetEffect again; here the keys equal the property names.
+        /// </summary>
+        public Effects.EffectModel Brightness => GetEffect("Brightness");
+
+        public Effects.EffectModel Contrast => GetEffect("Contrast");
+
+        #endregion
+    }
+}

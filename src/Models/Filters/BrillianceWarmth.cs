@@ -1,0 +1,39 @@
+/*
+ * Exposes two sliders of a filter, vividness and warmth, as named properties resolved by key
+ * through FilterModel. The constructor only forwards to the base.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class BrillianceWarmth : FilterModel
+    {
+        #region Locals
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The class name and this key differ, so look for "Vividness", not the class name, in
+        /// effect data.
+        /// </summary>
+        public Effects.EffectModel Vividness => GetEffect("Vividness");
+
+        public Effects.EffectModel Warmth => GetEffect("Warmth");
+
+        #endregion
+
+        #region Container
+
+        public BrillianceWarmth(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+/*
+ * Exposes a clarity filter's single slider as Amount. It reads the effect keyed "Clarity", not
+ * "Amount", and the constructor only forwards to FilterModel.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Clarity : FilterModel
+    {
+        #region Container
+
+        public Clarity(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        public Effects.EffectModel Amount => GetEffect("Clarity");
+
+        #endregion
+    }
+}

@@ -1,0 +1,39 @@
+/*
+ * Exposes four sliders of a colour contrast filter, hue, colour contrast, brightness and contrast,
+ * as named properties resolved by key through FilterModel.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class ColorContrast : FilterModel
+    {
+        #region Container
+
+        public ColorContrast(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        public Effects.EffectModel Hue => GetEffect("Hue");
+
+        /// <summary>
+        /// This key contains a space. ColorFilter reads the same key string for its own slider.
+        /// </summary>
+        public Effects.EffectModel ColorContrastEffect => GetEffect("Color Contrast");
+
+        public Effects.EffectModel Brightness => GetEffect("Brightness");
+
+        public Effects.EffectModel Contrast => GetEffect("Contrast");
+
+        #endregion
+    }
+}

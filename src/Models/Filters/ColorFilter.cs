@@ -1,0 +1,46 @@
+/*
+ * Exposes a colour filter's temperature, tint, saturation, vibrance and colour contrast sliders as
+ * named properties resolved by key through FilterModel. The constructor only forwards its
+ * arguments.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    /// <summary>
+    /// ColorFilter DTO (filter's current configuration)
+    /// </summary>
+    public class ColorFilter : FilterModel
+    {
+        #region Container
+
+        public ColorFilter(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Effects
+
+        public Effects.EffectModel Temperature => GetEffect("Temperature");
+
+        public Effects.EffectModel Tint => GetEffect("Tint");
+
+        public Effects.EffectModel Saturation => GetEffect("Saturation");
+
+        public Effects.EffectModel Vibrance => GetEffect("Vibrance");
+
+        /// <summary>
+        /// The property shares its name with the ColorContrast class and reads the spaced key
+        /// "Color Contrast".
+        /// </summary>
+        public Effects.EffectModel ColorContrast => GetEffect("Color Contrast");
+
+        #endregion
+    }
+}

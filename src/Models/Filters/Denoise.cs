@@ -1,0 +1,35 @@
+/*
+ * Exposes a denoise filter's three sliders, luminosity, colour and boost, as named properties
+ * resolved by key through FilterModel. The constructor only forwards its arguments, and each read
+ * calls GetEffect again.
+ */
+using Common.Core.Interfaces.Filters;
+using Common.Core.Interfaces;
+using Common.Core.Services;
+using Common.Filters.Infrastructure.Constants;
+using Common.Filters.Interfaces;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Denoise : FilterModel
+    {
+        #region Container
+
+        public Denoise(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        #endregion
+
+        #region Effects
+
+        public Effects.EffectModel Luminosity => GetEffect("Luminosity");
+
+        public Effects.EffectModel Color => GetEffect("Color");
+
+        public Effects.EffectModel Boost => GetEffect("Boost");
+
+        #endregion
+    }
+}

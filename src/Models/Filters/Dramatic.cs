@@ -1,0 +1,20 @@
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Dramatic : FilterModel
+    {
+        public Dramatic(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Contrast => GetEffect("Contrast");
+        public EffectModel LocalContrast => GetEffect("Local Contrast");
+        public EffectModel Brightness => GetEffect("Brightness");
+        public EffectModel Saturation => GetEffect("Saturation");
+    }
+}

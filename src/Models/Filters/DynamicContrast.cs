@@ -1,0 +1,16 @@
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class DynamicContrast : FilterModel
+    {
+        public DynamicContrast(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel Boost => GetEffect("Boost");
+    }
+}

@@ -1,0 +1,16 @@
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Exposure : FilterModel
+    {
+        public Exposure(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel ExposureEffect => GetEffect("Exposure");
+    }
+}

@@ -1,0 +1,17 @@
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Fog : FilterModel
+    {
+        public Fog(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel FogType => GetEffect("FogType");
+        public EffectModel Amount => GetEffect("Amount");
+    }
+}

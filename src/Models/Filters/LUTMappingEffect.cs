@@ -1,0 +1,21 @@
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Effects;
+using Luminar.Filters.Models.Filters.BaseFilters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class LUTMappingEffect : FilterModel
+    {
+        public LUTMappingEffect(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+
+        }
+
+        public OptionalDataModel<string> Texture => GetOptionalData<string>("Texture");
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Contrast => GetEffect("Contrast");
+        public EffectModel Saturation => GetEffect("Saturation");
+    }
+}

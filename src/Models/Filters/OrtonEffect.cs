@@ -1,0 +1,21 @@
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class OrtonEffect : FilterModel
+    {
+        public OrtonEffect(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel OrtonType => GetEffect("OrtonType");
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Softness => GetEffect("Softness");
+        public EffectModel Brightness => GetEffect("Brightness");
+        public EffectModel Contrast => GetEffect("Contrast");
+        public EffectModel Saturation => GetEffect("Saturation");
+    }
+}

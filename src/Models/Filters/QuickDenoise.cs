@@ -1,0 +1,18 @@
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class QuickDenoise : FilterModel
+    {
+        public QuickDenoise(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Smooth => GetEffect("Smooth");
+        public EffectModel Boost => GetEffect("Boost");
+    }
+}

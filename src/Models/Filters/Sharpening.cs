@@ -1,0 +1,19 @@
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class Sharpening : FilterModel
+    {
+        public Sharpening(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Radius => GetEffect("Radius");
+        public EffectModel Masking => GetEffect("Masking");
+        public EffectModel Dehalo => GetEffect("Dehalo");
+    }
+}

@@ -1,0 +1,18 @@
+using Common.Filters.Interfaces;
+using Luminar.Filters.Models.Filters.BaseFilters;
+using Common.Core.Interfaces;
+using Common.Core.Interfaces.Filters;
+
+namespace Luminar.Filters.Models.Filters
+{
+    public class SoftFocus : FilterModel
+    {
+        public SoftFocus(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        {
+        }
+
+        public EffectModel SoftFocusType => GetEffect("SoftFocusType");
+        public EffectModel Amount => GetEffect("Amount");
+        public EffectModel Brightness => GetEffect("Brightness");
+    }
+}

@@ -1,0 +1,45 @@
+using Luminar.Filters.ViewModels.BaseEffects;
+using Luminar.Filters.Models;
+using Luminar.Filters.Models.Filters;
+using Luminar.Core.Interfaces;
+using Common.Filters.ToolBox.ViewModels;
+
+namespace Luminar.Filters.ViewModels.Filters
+{
+    public class DynamicContrastViewModel : BaseFilterViewModel
+    {
+        #region members
+            private DynamicContrast _model;
+        #endregion // members
+
+        #region constructor
+
+        public DynamicContrastViewModel(DynamicContrast model)
+        {
+            _model = model;
+
+            Init();
+        }
+
+        #endregion // constructor
+
+        #region  properties
+
+        public SliderViewModel Boost { get; set; }
+
+        #endregion // properties
+
+        public override FilterModel GetModel()
+        {
+            return _model;
+        }
+
+        #region  private
+
+        private void Init()
+        {
+            Boost = new SliderViewModel(_model.Boost);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using Common.Infrastructure.Enums;
+using Luminar.DAM.Infrastructure.ViewModels;
+using Luminar.Filters.Interfaces;
+using System.Windows.Controls;
+
+namespace Luminar.Filters.Views
+{
+  public partial class SingleFilterView : UserControl, IFilterView
+  {
+    public FilterType FilterType { get; set; }
+
+    public IHighlightable Data { get; private set; }
+
+    public SingleFilterView()
+    {
+      this.InitializeComponent();
+    }
+
+    public void SetDataContext(IHighlightable dataContext)
+    {
+      DataContext = dataContext;
+      Data = dataContext;
+    }
+
+    public void RaiseFilterSelected()
+    {
+    }
+  }
+}
