@@ -18,7 +18,6 @@ using Common.Core.Interfaces.Filters;
 using Common.Core.Services;
 using Common.Infrastructure.Events.FiltersCommandEvents;
 using Common.Infrastructure.Logics;
-using Common.Infrastructure.Types.Filters;
 using Luminar.Filters.ViewModels;
 using MiplWrapper;
 using Prism.Events;

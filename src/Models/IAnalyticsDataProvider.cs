@@ -1,8 +1,8 @@
 /*
  * Queues adjusted effect values per filter so they can be reported as analytics events.
  * `FilterValuesSaver` collects values under "effectName.paramName" keys. A change of filter name
- * starts a new queue entry, while further values for the same filter refresh the head entry with a
- * copy. `FilterValuesProvider` exposes the queue to the analytics sender: `CanSendRequest` checks
+ * starts a new queue entry, while further values for the same filter refresh the newest entry with
+ * a copy. `FilterValuesProvider` exposes the queue to the analytics sender: `CanSendRequest` checks
  * that it is not empty, and `GetData` dequeues one entry.
  */
 using System;
@@ -15,7 +15,6 @@ using Common.Core.DataModels.Filters;
 using Common.Core.Interfaces.Filters;
 using Common.Infrastructure.Logics;
 using Common.Infrastructure.Logics.Special;
-using Luminar.Core.FileHandlers.Saver;
 using Luminar.Filters.Interfaces;
 
 namespace Luminar.Filters.Models
@@ -129,16 +128,17 @@ namespace Luminar.Filters.Models
 
                 SaveValue(effectData, value);
 
-                _queue.Enqueue(new FilterQueueData(_filterName!, Values));
+                _queue.Enqueue(new FilterQueueData(_filterName!, new Dictionary<string, string>(Values)));
             }
 
             else if (_filterName == filterName)
             {
-                // For the same filter, the value is added or overwritten and the head of the queue
+                // For the same filter, the value is added or overwritten and the newest queued record
                 // gets a snapshot copy of all values collected so far.
                 SaveValue(effectData, value);
 
-                if (_queue.TryPeek(out var result))
+                var result = _queue.LastOrDefault();
+                if (result != null)
                 {
                     result.Values = new Dictionary<string, string>(Values);
                 }

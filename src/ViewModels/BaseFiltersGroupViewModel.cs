@@ -1,7 +1,6 @@
 namespace Luminar.Filters.ViewModels
 {
     using Luminar.Core.Containers;
-    using Luminar.Core.Documents;
     using Luminar.CreateNewUserPresetDialog.ViewModels;
     using Luminar.Filters.Factories;
     using Luminar.Filters.Interfaces;
@@ -18,7 +17,6 @@ namespace Luminar.Filters.ViewModels
     using Common.Core.Interfaces;
     using Common.Core.Interfaces.Filters;
     using Common.Core.Services;
-    using Common.Filters.DataModels;
     using Common.Filters.Interfaces;
     using Common.Infrastructure.Common.Collections;
     using Common.Infrastructure.Enums;
@@ -289,6 +287,8 @@ namespace Luminar.Filters.ViewModels
             OnCurrentFilterChanged(currentFilter);
 
             ShowCreateNewPresetWindowCommand.RaiseCanExecuteChanged();
+            ResetAllFiltersCommand.RaiseCanExecuteChanged();
+            DeleteAllFiltersCommand.RaiseCanExecuteChanged();
         }
 
         private void SelectFilter(IFilterDTO scrollToFilter)

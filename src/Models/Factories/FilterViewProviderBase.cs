@@ -5,6 +5,7 @@ using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
 using Luminar.Filters.ViewModels;
 using Luminar.Filters.Views;
+using Luminar.Filters.Interfaces;
 using Common.Infrastructure.Enums;
 using System.Windows.Controls.Primitives;
 using Luminar.Filters.Views.Filters;

@@ -96,6 +96,9 @@ namespace Luminar.Filters.Models.Factories
                 , { FilterType.MatteLook, new MatteLookViewProvider() }
                 , { FilterType.BlacksWhites, new BlacksWhitesViewProvider() }
                 , { FilterType.SkyEnhancer, new SkyEnhancerViewProvider() }
+                , { FilterType.SkinEnhancer, new SkinEnhancerViewProvider() }
+                , { FilterType.StructureLayer, new StructureLayerViewProvider() }
+                , { FilterType.StructureNew, new StructureNewViewProvider() }
             });            
         }
     }

@@ -5,28 +5,27 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
 {
     public class AdvancedContrast : FilterModel
     {
-        public Effects.EffectModel Highlights => GetEffect("Highlights");
+        public EffectModel Highlights => GetEffect("Highlights");
 
         /// <summary>
         /// The balance properties read the keys MiddleH, MiddleM and MiddleS, so a search by
         /// property name will not match these keys.
         /// </summary>
-        public Effects.EffectModel BalanceHighlights => GetEffect("MiddleH");
+        public EffectModel BalanceHighlights => GetEffect("MiddleH");
 
-        public Effects.EffectModel Midtones => GetEffect("Midtones");
+        public EffectModel Midtones => GetEffect("Midtones");
 
-        public Effects.EffectModel BalanceMidtones => GetEffect("MiddleM");
+        public EffectModel BalanceMidtones => GetEffect("MiddleM");
 
-        public Effects.EffectModel Shadows => GetEffect("Shadows");
+        public EffectModel Shadows => GetEffect("Shadows");
 
-        public Effects.EffectModel BalanceShadows => GetEffect("MiddleS");
+        public EffectModel BalanceShadows => GetEffect("MiddleS");
 
         #region Container
 

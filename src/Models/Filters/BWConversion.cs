@@ -7,22 +7,16 @@
  */
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
-using Common.Core.Messages;
 using Common.Core.Services;
-using Luminar.Filters.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using Common.Filters;
-using Common.Filters.Infrastructure.Constants;
 using Luminar.Filters.Models.Effects;
 using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Filters;
-using Common.ModelsDTO.Filters;
 using Common.Localizer.Helpers;
-using Common.Core.Services.Filters;
-using Common.ModelsDTO.PresetsUi;
 using Common.Files;
 
 namespace Luminar.Filters.Models.Filters

@@ -7,16 +7,12 @@
  */
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
-using Common.Core.Messages;
 using Common.Core.Services;
 using Common.Filters;
-using Luminar.Filters.Services;
 using System.Security.Cryptography;
-using Common.Filters.Infrastructure.Constants;
 using Luminar.Filters.Models.Effects;
 using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Filters;
-using Common.ModelsDTO.Filters;
 using System.Windows;
 using System.Windows.Media;
 

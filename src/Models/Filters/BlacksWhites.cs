@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -26,9 +25,9 @@ namespace Luminar.Filters.Models.Filters
         /// <summary>
         /// Each read calls GetEffect again; here the keys equal the property names.
         /// </summary>
-        public Effects.EffectModel Whites => GetEffect("Whites");
+        public EffectModel Whites => GetEffect("Whites");
 
-        public Effects.EffectModel Blacks => GetEffect("Blacks");
+        public EffectModel Blacks => GetEffect("Blacks");
 
         #endregion
     }

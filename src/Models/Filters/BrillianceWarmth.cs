@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -22,9 +21,9 @@ namespace Luminar.Filters.Models.Filters
         /// The class name and this key differ, so look for "Vividness", not the class name, in
         /// effect data.
         /// </summary>
-        public Effects.EffectModel Vividness => GetEffect("Vividness");
+        public EffectModel Vividness => GetEffect("Vividness");
 
-        public Effects.EffectModel Warmth => GetEffect("Warmth");
+        public EffectModel Warmth => GetEffect("Warmth");
 
         #endregion
 

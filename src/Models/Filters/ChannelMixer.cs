@@ -6,7 +6,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -17,29 +16,29 @@ namespace Luminar.Filters.Models.Filters
         /// RedGreen reads the key RGreen, while GreenRed reads GRed. Swapping the two colours in a
         /// name therefore picks a different slider.
         /// </summary>
-        public Effects.EffectModel RedRed => GetEffect("RRed");
+        public EffectModel RedRed => GetEffect("RRed");
 
-        public Effects.EffectModel RedGreen => GetEffect("RGreen");
+        public EffectModel RedGreen => GetEffect("RGreen");
 
-        public Effects.EffectModel RedBlue => GetEffect("RBlue");
+        public EffectModel RedBlue => GetEffect("RBlue");
 
-        public Effects.EffectModel RedConstant => GetEffect("RConstant");
+        public EffectModel RedConstant => GetEffect("RConstant");
 
-        public Effects.EffectModel GreenRed => GetEffect("GRed");
+        public EffectModel GreenRed => GetEffect("GRed");
 
-        public Effects.EffectModel GreenGreen => GetEffect("GGreen");
+        public EffectModel GreenGreen => GetEffect("GGreen");
 
-        public Effects.EffectModel GreenBlue => GetEffect("GBlue");
+        public EffectModel GreenBlue => GetEffect("GBlue");
 
-        public Effects.EffectModel GreenConstant => GetEffect("GConstant");
+        public EffectModel GreenConstant => GetEffect("GConstant");
 
-        public Effects.EffectModel BlueRed => GetEffect("BRed");
+        public EffectModel BlueRed => GetEffect("BRed");
 
-        public Effects.EffectModel BlueGreen => GetEffect("BGreen");
+        public EffectModel BlueGreen => GetEffect("BGreen");
 
-        public Effects.EffectModel BlueBlue => GetEffect("BBlue");
+        public EffectModel BlueBlue => GetEffect("BBlue");
 
-        public Effects.EffectModel BlueConstant => GetEffect("BConstant");
+        public EffectModel BlueConstant => GetEffect("BConstant");
 
         #region Container
 

@@ -5,15 +5,11 @@
  */
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
-using Common.Core.Messages;
 using Common.Core.Services;
 using Common.Filters;
-using Luminar.Filters.Services;
-using Common.Filters.Infrastructure.Constants;
 using Luminar.Filters.Models.Effects;
 using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Filters;
-using Common.ModelsDTO.Filters;
 
 namespace Luminar.Filters.Models.Filters
 {

@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -23,16 +22,16 @@ namespace Luminar.Filters.Models.Filters
 
         #region Properties
 
-        public Effects.EffectModel Hue => GetEffect("Hue");
+        public EffectModel Hue => GetEffect("Hue");
 
         /// <summary>
         /// This key contains a space. ColorFilter reads the same key string for its own slider.
         /// </summary>
-        public Effects.EffectModel ColorContrastEffect => GetEffect("Color Contrast");
+        public EffectModel ColorContrastEffect => GetEffect("Color Contrast");
 
-        public Effects.EffectModel Brightness => GetEffect("Brightness");
+        public EffectModel Brightness => GetEffect("Brightness");
 
-        public Effects.EffectModel Contrast => GetEffect("Contrast");
+        public EffectModel Contrast => GetEffect("Contrast");
 
         #endregion
     }

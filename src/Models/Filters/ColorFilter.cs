@@ -6,7 +6,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -27,19 +26,19 @@ namespace Luminar.Filters.Models.Filters
 
         #region Effects
 
-        public Effects.EffectModel Temperature => GetEffect("Temperature");
+        public EffectModel Temperature => GetEffect("Temperature");
 
-        public Effects.EffectModel Tint => GetEffect("Tint");
+        public EffectModel Tint => GetEffect("Tint");
 
-        public Effects.EffectModel Saturation => GetEffect("Saturation");
+        public EffectModel Saturation => GetEffect("Saturation");
 
-        public Effects.EffectModel Vibrance => GetEffect("Vibrance");
+        public EffectModel Vibrance => GetEffect("Vibrance");
 
         /// <summary>
         /// The property shares its name with the ColorContrast class and reads the spaced key
         /// "Color Contrast".
         /// </summary>
-        public Effects.EffectModel ColorContrast => GetEffect("Color Contrast");
+        public EffectModel ColorContrast => GetEffect("Color Contrast");
 
         #endregion
     }

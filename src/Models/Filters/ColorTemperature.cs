@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters

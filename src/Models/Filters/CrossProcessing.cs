@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -27,9 +26,9 @@ namespace Luminar.Filters.Models.Filters
         /// EffectType comes back as an EffectModel, like Amount does, and nothing here limits its
         /// values.
         /// </summary>
-        public Effects.EffectModel EffectType => GetEffect("EffectType");
+        public EffectModel EffectType => GetEffect("EffectType");
 
-        public Effects.EffectModel Amount => GetEffect("Amount");
+        public EffectModel Amount => GetEffect("Amount");
 
         #endregion
     }

@@ -7,7 +7,6 @@
 using Common.Core.Images.Base;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 using Common.Infrastructure.Extensions;
 using Luminar.Filters.Models.Effects;

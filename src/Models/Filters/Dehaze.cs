@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -23,7 +22,7 @@ namespace Luminar.Filters.Models.Filters
 
         #region Properties
 
-        public Effects.EffectModel Amount => GetEffect("Amount");
+        public EffectModel Amount => GetEffect("Amount");
 
         #endregion
     }

@@ -6,7 +6,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -24,11 +23,11 @@ namespace Luminar.Filters.Models.Filters
 
         #region Effects
 
-        public Effects.EffectModel Luminosity => GetEffect("Luminosity");
+        public EffectModel Luminosity => GetEffect("Luminosity");
 
-        public Effects.EffectModel Color => GetEffect("Color");
+        public EffectModel Color => GetEffect("Color");
 
-        public Effects.EffectModel Boost => GetEffect("Boost");
+        public EffectModel Boost => GetEffect("Boost");
 
         #endregion
     }

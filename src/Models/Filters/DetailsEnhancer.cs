@@ -5,7 +5,6 @@
 using Common.Core.Interfaces.Filters;
 using Common.Core.Interfaces;
 using Common.Core.Services;
-using Common.Filters.Infrastructure.Constants;
 using Common.Filters.Interfaces;
 
 namespace Luminar.Filters.Models.Filters
@@ -26,15 +25,15 @@ namespace Luminar.Filters.Models.Filters
         /// <summary>
         /// These three keys use underscores, unlike the plain keys of the last two properties.
         /// </summary>
-        public Effects.EffectModel SmallDetails => GetEffect("Overall_Small_Detail");
+        public EffectModel SmallDetails => GetEffect("Overall_Small_Detail");
 
-        public Effects.EffectModel MediumDetails => GetEffect("Overall_Medium_Detail");
+        public EffectModel MediumDetails => GetEffect("Overall_Medium_Detail");
 
-        public Effects.EffectModel LargeDetails => GetEffect("Overall_Large_Detail");
+        public EffectModel LargeDetails => GetEffect("Overall_Large_Detail");
 
-        public Effects.EffectModel HighlightsProtection => GetEffect("HighlightsProtection");
+        public EffectModel HighlightsProtection => GetEffect("HighlightsProtection");
 
-        public Effects.EffectModel Masking => GetEffect("Masking");
+        public EffectModel Masking => GetEffect("Masking");
 
         #endregion
     }

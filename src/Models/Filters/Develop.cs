@@ -2,8 +2,6 @@ using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
-using Luminar.Filters.Models.Extensions;
-using Luminar.Filters.Models.Filters.BaseFilters;
 
 namespace Luminar.Filters.Models.Filters
 {

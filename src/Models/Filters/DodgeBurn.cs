@@ -5,7 +5,6 @@ using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
 using Common.Infrastructure.Enums;
 using Common.Infrastructure.Logics;
-using Luminar.Filters.Models.Filters.BaseFilters;
 
 namespace Luminar.Filters.Models.Filters
 {

@@ -1,5 +1,4 @@
 using Common.Filters.Interfaces;
-using Luminar.Filters.Models.Filters.BaseFilters;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 

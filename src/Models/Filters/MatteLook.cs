@@ -1,7 +1,6 @@
 using Common.Filters.Interfaces;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
-using Luminar.Filters.Models.Filters.BaseFilters;
 using Luminar.Filters.Models.Effects;
 
 namespace Luminar.Filters.Models.Filters

@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Luminar.Filters.Models.Filters.BaseFilters;
 
 namespace Luminar.Filters.Models.Filters
 {

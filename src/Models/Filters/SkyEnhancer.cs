@@ -2,8 +2,6 @@ using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
 using Common.Infrastructure.Enums;
-using Luminar.Filters.Models.Filters.BaseFilters;
-using Luminar.Filters.Models.Filters.LayerMasksModels;
 using System;
 using System.Linq;
 
@@ -24,6 +22,7 @@ namespace Luminar.Filters.Models.Filters
                 if (layers[i].LayerType == LayerTypeEnum.Image)
                 {
                     RaiseHasSky(await layersManager.GetLayerHasSkyAsync(document, layers[i].ID));
+                    break;
                 }
             }
         }

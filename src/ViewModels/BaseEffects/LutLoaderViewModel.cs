@@ -21,7 +21,6 @@ using Common.Infrastructure.Logics;
 using Common.Infrastructure.MenuItems;
 using Common.Localizer.Helpers;
 using Common.MVVM.DataModels;
-using Common.MVVM.DataModels.Abstract;
 using Common.Settings;
 using Luminar.Filters.Models.Effects;
 using Prism.Commands;

@@ -3,7 +3,6 @@
  * values snap to the default, the preview gets the raw value, and the final value is committed
  * either directly or through an external WriteToHistory handler.
  */
-using Common.Filters.Filters;
 using Common.Filters.Interfaces;
 using Luminar.Filters.Interfaces;
 

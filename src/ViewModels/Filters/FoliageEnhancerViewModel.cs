@@ -1,8 +1,6 @@
 using Luminar.Filters.ViewModels.BaseEffects;
 using Luminar.Filters.Models;
 using Luminar.Filters.Models.Filters;
-using Luminar.Core.Interfaces;
-using Common.Filters.ToolBox.ViewModels;
 
 namespace Luminar.Filters.ViewModels.Filters
 {

@@ -1,8 +1,6 @@
 using Luminar.Filters.ViewModels.BaseEffects;
 using Luminar.Filters.Models;
 using Luminar.Filters.Models.Filters;
-using Common.Filters.ToolBox.ViewModels;
-using Luminar.Core.Interfaces;
 
 
 namespace Luminar.Filters.ViewModels.Filters

@@ -1,11 +1,7 @@
 using Common.Infrastructure;
 using Common.Infrastructure.ApplicationEnvironment;
-using Common.Infrastructure.Files;
-using Luminar.Core.Interfaces;
 using Luminar.Filters.ViewModels.BaseEffects;
 using Luminar.Filters.Models;
-using Luminar.Filters.Properties;
-using Common.Filters.ToolBox.ViewModels;
 using Unity;
 
 namespace Luminar.Filters.ViewModels.Filters

@@ -1,10 +1,8 @@
-using Common.Core.Interfaces.Instruments;
 using Prism.Commands;
 using Common.Filters.Interfaces;
 using Common.Localizer.Helpers;
 using Luminar.Filters.ViewModels.BaseEffects;
 using Luminar.Filters.Models;
-using Common.Infrastructure.ImageProcessing.Layers;
 
 namespace Luminar.Filters.ViewModels.Sliders
 {
