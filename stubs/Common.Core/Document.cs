@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Common.Core.Images.Base;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Core.Services;
@@ -56,7 +57,7 @@ namespace Common.Core.Document
         public bool IsBlendModeChanged { get; set; }
         public double Opacity { get; set; } = 100;
         public object Mask { get; set; }
-        public object ImageMask { get; set; }
+        public System.Windows.Media.Imaging.BitmapSource ImageMask { get; set; }
         public List<IEffectDTO> Effects { get; set; } = new List<IEffectDTO>();
         public List<IFilterDTO> SubFilters { get; set; } = new List<IFilterDTO>();
 
@@ -85,6 +86,25 @@ namespace Common.Core.Document
         public bool HasSkin { get; set; }
     }
 
+    /// <summary>The host's renderer is not rebuilt: it hands out the histogram generator the host gives it.</summary>
+    public class RenderManager : IRenderManager
+    {
+        private IHistogramGenerator _histogramGenerator;
+
+        public event Action<IHistogramGenerator> HistogramChanged;
+
+        public IHistogramGenerator GetHistogramGenerator()
+        {
+            return _histogramGenerator;
+        }
+
+        public void SetHistogramGenerator(IHistogramGenerator histogramGenerator)
+        {
+            _histogramGenerator = histogramGenerator;
+            HistogramChanged?.Invoke(histogramGenerator);
+        }
+    }
+
     public class ImageDocument : IImageDocument, ILayersManager
     {
         private uint _lastID;
@@ -107,7 +127,8 @@ namespace Common.Core.Document
         public FiltersService FiltersService { get; }
         public ILayersService LayersService { get; }
         public IMasksService MasksService { get; }
-        public IHistoryService HistoryService { get; }
+        public HistoryService HistoryService { get; }
+        IHistoryService IImageDocument.HistoryService => HistoryService;
         public WorkspacesService WorkspacesService { get; }
 
         public uint NextID()

@@ -113,7 +113,7 @@ namespace Common.Core.Interfaces.Filters
 
         object Mask { get; }
 
-        object ImageMask { get; }
+        System.Windows.Media.Imaging.BitmapSource ImageMask { get; }
 
         List<IEffectDTO> Effects { get; }
 

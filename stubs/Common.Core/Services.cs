@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using Common.Core.DataModels.Filters;
 using Common.Core.DataModels.Parameters;
 using Common.Core.Document;
@@ -305,7 +307,7 @@ namespace Common.Core.Services
         void PasteMask(IImageDocument document, uint filterID);
     }
 
-    /// <summary>A mask is held as a byte per pixel of a small grid: 255 shows the filter, 0 hides it.</summary>
+    /// <summary>A mask is held as a byte per pixel of a 16 x 16 grid: 255 shows the filter, 0 hides it.</summary>
     public class MasksService : DocumentServiceBase, IMasksService
     {
         private const int MaskSize = 16 * 16;
@@ -351,9 +353,9 @@ namespace Common.Core.Services
         {
             var filter = Doc(document).FindFilter(filterID);
             filter.Mask = mask;
-            filter.ImageMask = mask;
+            filter.ImageMask = mask == null ? null : BitmapSource.Create(16, 16, 96, 96, PixelFormats.Gray8, null, mask, 16);
             AddStep(document, stepName != null, $"{filter.Name}: {stepName}");
-            Aggregator.GetEvent<FilterMaskChanged>().Publish(new MaskChangedParameters(filter.ID, null));
+            Aggregator.GetEvent<FilterMaskChanged>().Publish(new MaskChangedParameters(filter.ID, filter.ImageMask));
             PublishFilterUpdated(filter);
         }
     }

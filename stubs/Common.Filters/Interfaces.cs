@@ -4,7 +4,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Windows.Media;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using MiplWrapper;
@@ -29,6 +28,8 @@ namespace Common.Filters.Interfaces
 
         void UpdateEnabled(List<IEffectDTO> effects);
 
+        void SetVisualValue(double value);
+
         void Reset();
     }
 
@@ -49,8 +50,6 @@ namespace Common.Filters.Interfaces
 
         double ValueModel { get; }
 
-        Brush SliderBackground { get; }
-
         string ValueFormatString { get; }
 
         bool IsEnabled { get; }
@@ -64,8 +63,6 @@ namespace Common.Filters.Interfaces
         void PreviewUpdateValue(double nextValue, OverlayPixelsTypeEnum pixelsType = OverlayPixelsTypeEnum.ViewRect);
 
         void UpdateValue(double value, bool saveToHistory = true);
-
-        void SetVisualValue(double value);
 
         void SetDefaultValue();
 
@@ -87,6 +84,8 @@ namespace Common.Filters.Interfaces
         void SetOptionalData(IEffectDTO effect, bool saveToHistory);
 
         void PreviewSetOptionalData(IEffectDTO effect, object newOptionalData);
+
+        void Reset(bool saveToHistory);
     }
 
     public interface IEffectsFactory

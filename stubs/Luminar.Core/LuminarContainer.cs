@@ -21,7 +21,6 @@ namespace Luminar.DAM.Infrastructure.ViewModels
 {
     public interface IHighlightable
     {
-        bool IsHighlighted { get; set; }
     }
 }
 

@@ -1,7 +1,7 @@
 using System;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Infrastructure;
+using ApplicationEnvironment = Common.Infrastructure.ApplicationEnvironment;
 using Common.MVVM.PropertyValueExtensions;
 using Luminar.Filters.ViewModels.Filters;
 using Unity;
