@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media.Imaging;
 using Common.MVVM;
 using Luminar.Core.Containers;
 using Luminar.DAM.Infrastructure.ViewModels;
@@ -31,6 +32,11 @@ namespace Luminar.Filters.ViewModels
         /// Workspace IDs as the document's workspaces service holds them.
         /// </summary>
         public List<string> Workspaces => _container.CurrentImageDocument?.WorkspacesService?.Workspaces.Keys.ToList();
+
+        /// <summary>
+        /// The menu image of the workspace the document has applied.
+        /// </summary>
+        public BitmapImage WorkspaceImage => _model.GetWsMenuImage(_container.CurrentImageDocument?.WorkspacesService?.CurrentWorkspaceID);
 
         public DelegateCommand<string> ApplyWorkspaceCommand => _applyWorkspaceCommand ?? (_applyWorkspaceCommand = new DelegateCommand<string>(ApplyWorkspaceCommandExecute, IsWorkspaceGiven));
 
@@ -72,6 +78,7 @@ namespace Luminar.Filters.ViewModels
         private void ApplyWorkspaceCommandExecute(string workspaceID)
         {
             _model.SetWorkspace(workspaceID);
+            RaisePropertyChanged(nameof(WorkspaceImage));
         }
 
         private void SaveWorkspaceCommandExecute(string workspaceName)

@@ -1,7 +1,11 @@
 using Common.Infrastructure.Enums;
 using Luminar.DAM.Infrastructure.ViewModels;
 using Luminar.Filters.Interfaces;
+using Luminar.Filters.ViewModels;
+using MiplWrapper;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace Luminar.Filters.Views
 {
@@ -24,6 +28,16 @@ namespace Luminar.Filters.Views
 
     public void RaiseFilterSelected()
     {
+    }
+
+    private void OnBlendModeMouseEnter(object sender, MouseEventArgs e)
+    {
+      (DataContext as BaseFilterViewModel)?.PreviewBlendModeCommand.Execute((sender as FrameworkElement)?.DataContext as MiplBlendMode?);
+    }
+
+    private void OnBlendModeMenuClosed(object sender, RoutedEventArgs e)
+    {
+      (DataContext as BaseFilterViewModel)?.PreviewBlendModeCommand.Execute(null);
     }
   }
 }
