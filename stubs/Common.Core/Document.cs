@@ -84,6 +84,9 @@ namespace Common.Core.Document
         /// <summary>What the host's detection would find on this layer's image.</summary>
         public bool HasSky { get; set; }
         public bool HasSkin { get; set; }
+
+        /// <summary>While an extra filter (lens correction) is open, the layer's other filters do not render.</summary>
+        public bool AreFiltersOffForExtraFilter { get; set; }
     }
 
     /// <summary>The host's renderer is not rebuilt: it hands out the histogram generator the host gives it.</summary>

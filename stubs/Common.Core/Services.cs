@@ -265,28 +265,20 @@ namespace Common.Core.Services
             return Doc(document).FindLayer(layerID).LayerType == LayerTypeEnum.Image;
         }
 
-        /// <summary>The filters hidden while an extra filter is open are shown again.</summary>
+        /// <summary>The layer's other filters render again once the extra filter closes.</summary>
         public void SetAllFilterEnableForExtraFilter(IImageDocument document, uint layerID)
         {
-            SetHidden(document, layerID, false);
+            Doc(document).FindLayer(layerID).AreFiltersOffForExtraFilter = false;
         }
 
         public void SetAllFilterDisableForExtraFilter(IImageDocument document, uint layerID)
         {
-            SetHidden(document, layerID, true);
+            Doc(document).FindLayer(layerID).AreFiltersOffForExtraFilter = true;
         }
 
         public void PreviewFilterBlendMode(IImageDocument document, uint layerID, uint filterID, MiplBlendMode blendMode)
         {
             RecordPreview(nameof(PreviewFilterBlendMode), layerID, filterID, blendMode);
-        }
-
-        private static void SetHidden(IImageDocument document, uint layerID, bool isHidden)
-        {
-            foreach (FilterDTO filter in Doc(document).FindLayer(layerID).Filters.Filters)
-            {
-                filter.IsHidden = isHidden;
-            }
         }
     }
 

@@ -4,44 +4,45 @@ using Common.Core.Interfaces.Filters;
 using Common.Infrastructure.Enums;
 using Luminar.Filters.Models.Filters;
 using Luminar.Filters.ViewModels;
+using Luminar.Filters.ViewModels.Filters;
 using Xunit;
 
 namespace Luminar.Filters.Tests
 {
     public class FiltersGroupTests
     {
-        private static LUTMappingEffect AddLut(Host host, FilterDTO dto)
+        private static StructureNewViewModel Panel(Host host, FilterDTO dto)
         {
-            return new LUTMappingEffect(host.Group, dto, host.Document, host.EffectsFactory);
+            return new StructureNewViewModel(new StructureNew(host.Group, dto, host.Document, host.EffectsFactory));
         }
 
         [Fact]
         public void EnableResetAndDeleteReachTheDocumentAndComeBackAsEvents()
         {
             var host = new Host();
-            var texture = Host.OptionalEffect("Texture", "warm.cube");
-            var dto = host.AddFilter(FilterType.LUTMappingEffect, "LUT", texture);
-            var lut = AddLut(host, dto);
+            var texture = Host.OptionalEffect("Texture", "warm.png");
+            var dto = host.AddFilter(FilterType.StructureNew, "Structure", texture);
+            var panel = Panel(host, dto);
             IFilterDTO updated = null;
             IFiltersGroupDTO changedGroup = null;
             var resets = 0;
             host.Group.FilterUpdated += filter => updated = filter;
             host.Group.FiltersGroupChanged += (layerID, group, scrollTo) => changedGroup = group;
-            lut.FilterReset += () => resets++;
+            panel.GetModel().FilterReset += () => resets++;
 
-            lut.UpdateEnabled(false);
+            panel.IsFilterEnabled = false;
 
             Assert.Equal(LayerEnabledEnum.Disabled, dto.LayerEnabled);
             Assert.Same(dto, updated);
 
             updated = null;
-            lut.Reset();
+            panel.ResetCommand.Execute();
 
             Assert.Null(texture.OptionalData);
             Assert.Same(dto, updated);
             Assert.Equal(1, resets);
 
-            lut.Delete();
+            panel.DeleteCommand.Execute();
 
             Assert.Empty(host.Layer.Filters.Filters);
             Assert.Same(host.Layer.FiltersGroup, changedGroup);
@@ -85,14 +86,14 @@ namespace Luminar.Filters.Tests
         public void AFilterNotYetInTheDocumentIsAddedBeforeItIsEnabled()
         {
             var host = new Host();
-            var dto = new FilterDTO { FilterType = FilterType.LUTMappingEffect, Name = "LUT", ParentLayerID = host.Layer.ID };
-            var lut = AddLut(host, dto);
+            var dto = new FilterDTO { FilterType = FilterType.StructureNew, Name = "Structure", ParentLayerID = host.Layer.ID };
+            var panel = Panel(host, dto);
 
-            lut.UpdateEnabled(true);
+            panel.IsFilterEnabled = true;
 
             var added = Assert.Single(host.Layer.Filters.Filters);
             Assert.NotEqual(0u, added.ID);
-            Assert.Same(added, lut.GetDTO());
+            Assert.Same(added, panel.GetModel().GetDTO());
         }
     }
 }
