@@ -1,7 +1,7 @@
 /*
  * Stand-in for the host's effect slider control (Common.Filters.UserControls): a WPF Slider that
- * exposes its thumb once the template is applied and runs CommitCommand with the value when the
- * thumb is released.
+ * exposes its thumb, tells ThumbInitialized once it is loaded with its template applied, and runs
+ * CommitCommand with the value when the thumb is released.
  */
 using System;
 using System.Windows;
@@ -26,6 +26,11 @@ namespace Common.Filters.UserControls
 
         public event Action ThumbInitialized;
 
+        public EffectSlider()
+        {
+            Loaded += OnLoaded;
+        }
+
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
@@ -38,6 +43,14 @@ namespace Common.Filters.UserControls
             if (SliderThumb != null)
             {
                 SliderThumb.DragCompleted += OnThumbDragCompleted;
+            }
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= OnLoaded;
+            if (SliderThumb != null)
+            {
                 ThumbInitialized?.Invoke();
             }
         }
