@@ -52,8 +52,8 @@ namespace Luminar.Filters.Example
             document.AddFilter(layer, FilterType.Dehaze, "Dehaze", Slider("Amount"));
             var fog = document.AddFilter(layer, FilterType.Fog, "Fog", Slider("Amount"), new EffectDTO { Name = "Fog Type", ParamName = "FogType", EffectName = "MIPLFog", EffectType = EffectType.Switch, MaxValue = 2 });
             fog.ExpandedData["FogType"] = new List<string> { "Light", "Dense", "Morning" };
-            document.AddFilter(layer, FilterType.LUTMappingEffect, "LUT Mapping", Optional("Texture", null), Slider("Amount", 100), Slider("Contrast"), new EffectDTO { Name = "Saturation", ParamName = "Saturation", EffectName = "MIPLLut", MaxValue = 1 });
-            document.AddFilter(layer, FilterType.Curves, "Curves", Optional("RGB", Curve()), Optional("R", Curve()), Optional("G", Curve()), Optional("B", Curve()));
+            document.AddFilter(layer, FilterType.LUTMappingEffect, "LUT Mapping", Optional("Texture", null, null), Slider("Amount", 100), Slider("Contrast"), new EffectDTO { Name = "Saturation", ParamName = "Saturation", EffectName = "MIPLLut", MaxValue = 1 });
+            document.AddFilter(layer, FilterType.Curves, "Curves", Optional("RGB", Curve(), Curve()), Optional("R", Curve(), Curve()), Optional("G", Curve(), Curve()), Optional("B", Curve(), Curve()));
 
             var container = new LuminarContainer { CurrentImageDocument = document, RenderManager = new RenderManager() };
             var panel = FiltersModule.Initialize(container);
@@ -67,9 +67,9 @@ namespace Luminar.Filters.Example
             return new EffectDTO { Name = name, ParamName = name, EffectName = "MIPL" + name, Value = value, Default = value, MinValue = -100 };
         }
 
-        private static EffectDTO Optional(string name, object value)
+        private static EffectDTO Optional(string name, object value, object defaultValue)
         {
-            return new EffectDTO { Name = name, ParamName = name, EffectName = "MIPLCurves", EffectType = EffectType.OptionalData, OptionalData = value, OptionalDataDefault = value };
+            return new EffectDTO { Name = name, ParamName = name, EffectName = "MIPL" + name, EffectType = EffectType.OptionalData, OptionalData = value, OptionalDataDefault = defaultValue };
         }
 
         private static List<float> Curve()
