@@ -369,7 +369,7 @@ namespace Common.Core.Services
     }
 
     /// <summary>Workspaces are named sets of which filters a layer shows; the stand-in keeps them in memory.</summary>
-    public class WorkspacesService
+    public class WorkspacesService : DocumentServiceBase
     {
         public const string DefaultWorkspaceID = "empty";
 
@@ -398,15 +398,13 @@ namespace Common.Core.Services
             var layer = (Layer)document.CurrentLayer;
             if (Workspaces.TryGetValue(workspaceID, out var types))
             {
-                var filters = ((ImageDocument)document);
                 foreach (var type in types.Where(t => layer.Filters.Filters.All(f => f.FilterType != t)))
                 {
-                    filters.AddFilter(layer, type, type.ToString());
+                    Doc(document).AddFilter(layer, type, type.ToString());
                 }
             }
 
-            EventContainer.EventInstance.EventAggregator.GetEvent<FiltersGroupChanged>()
-                .Publish(new FiltersGroupChangedParameters(layer.ID, layer.FiltersGroup));
+            PublishGroupChanged(document, layer.ID);
         }
 
         public void SetDefaultWorkspace(IImageDocument document)

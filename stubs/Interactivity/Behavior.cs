@@ -54,13 +54,9 @@ namespace System.Windows.Interactivity
             ((INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        internal void Attach(DependencyObject owner)
+        internal void SetOwner(DependencyObject owner)
         {
             _owner = owner;
-            foreach (var behavior in this)
-            {
-                behavior.Attach(owner);
-            }
         }
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -94,7 +90,7 @@ namespace System.Windows.Interactivity
             {
                 behaviors = new BehaviorCollection();
                 obj.SetValue(BehaviorsProperty, behaviors);
-                behaviors.Attach(obj);
+                behaviors.SetOwner(obj);
             }
 
             return behaviors;
