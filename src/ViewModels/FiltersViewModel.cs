@@ -47,7 +47,7 @@ namespace Luminar.Filters.ViewModels
 
         protected override void InitFilters(IFiltersGroupDTO filtersGroup, ILayer currentLayer)
         {
-            ReinitFilters(filtersGroup.Filters, currentLayer);
+            ReinitFilters(filtersGroup.Filters);
         }
 
         #endregion

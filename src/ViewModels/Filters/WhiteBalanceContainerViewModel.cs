@@ -1,19 +1,23 @@
+using Common.Infrastructure.Enums;
+using Common.Infrastructure.Events.Navigation;
+using Common.Infrastructure.Logics;
 using Luminar.Filters.Models;
 using Luminar.Filters.Models.Filters;
 using Luminar.Filters.ViewModels.BaseEffects;
 using Prism.Commands;
+using Prism.Events;
 
 namespace Luminar.Filters.ViewModels.Filters
 {
     /// <summary>
     /// White balance panel: temperature and tint sliders, the model's presets through the base
-    /// class and a toggle for the white-balance picker.
+    /// class and a toggle for the white-balance picker that follows the host's navigation.
     /// </summary>
     public class WhiteBalanceContainerViewModel : BaseFilterPresetViewModel
     {
         #region [  Fields  ]
 
-        private readonly WhiteBalanceContainer _model;
+        private WhiteBalanceContainer _model => _filterPresetModel as WhiteBalanceContainer;
         private bool _isShowPickerChecked;
         private DelegateCommand _showPickerCommand;
 
@@ -39,10 +43,10 @@ namespace Luminar.Filters.ViewModels.Filters
 
         public WhiteBalanceContainerViewModel(WhiteBalanceContainer model) : base(model)
         {
-            _model = model;
             Temperature = new SliderViewModel(_model.Temperature);
             Tint = new SliderViewModel(_model.Tint);
             IsShowPickerChecked = _model.IsPickerMode;
+            EventContainer.EventInstance.EventAggregator.GetEvent<NavigationToModuleEvent>().Subscribe(OnNavigationToModuleChanged, ThreadOption.UIThread);
         }
 
         #endregion
@@ -58,6 +62,11 @@ namespace Luminar.Filters.ViewModels.Filters
         {
             _model.ToggleShowPicker();
             IsShowPickerChecked = _model.IsPickerMode;
+        }
+
+        private void OnNavigationToModuleChanged(NavigationToViewEnum view)
+        {
+            IsShowPickerChecked = view == NavigationToViewEnum.WBSelect;
         }
 
         #endregion
