@@ -3,8 +3,7 @@ using Luminar.Filters.Models;
 namespace Luminar.Filters.ViewModels.BaseEffects
 {
     /// <summary>
-    /// The on/off toggle of one toning colour; a check box of its own type so the view can draw it
-    /// apart.
+    /// The on/off toggle of one toning colour; the view draws it as any other check box.
     /// </summary>
     public class BiColorToningCheckboxViewModel : CheckboxViewModel
     {
