@@ -1,7 +1,9 @@
 /*
  * Stand-in for the host's document (the editor that loads the module): a document holding layers in
  * memory, each layer holding a filters group of filter DTOs, each filter DTO holding its effect DTOs.
- * The services below apply each call of the module to these DTOs.
+ * The services below apply each call of the module to these DTOs. Also the host's render manager
+ * (not rebuilt: it hands out the histogram generator it is given) and its sky and skin detection,
+ * which answers from the flags set on each layer.
  */
 using System;
 using System.Collections.Generic;

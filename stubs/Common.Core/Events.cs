@@ -1,6 +1,7 @@
 /*
- * Stand-in for the host's document events and their parameters (Common.Core.Events.*,
- * Common.Core.DataModels.*): the aggregator events the stand-in services publish after each change.
+ * Stand-in for the host's document and history events and their parameters (Common.Core.Events.*,
+ * Common.Core.DataModels.*): the aggregator events the stand-in services publish after each change,
+ * and UserChangedStep, which the host publishes when the user steps through history.
  */
 using System.Windows.Media.Imaging;
 using Common.Core.Interfaces;

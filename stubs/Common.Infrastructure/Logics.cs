@@ -28,21 +28,21 @@ namespace Common.Infrastructure.Logics
 
         public static NavigationManager Instance => _instance.Value;
 
-        public NavigationToViewEnum CurrentModule { get; private set; } = NavigationToViewEnum.MainView;
+        private NavigationToViewEnum _currentModule = NavigationToViewEnum.MainView;
 
         public NavigationToViewEnum GetCurrentModule()
         {
-            return CurrentModule;
+            return _currentModule;
         }
 
         public bool IsCurrentModule(NavigationToViewEnum module)
         {
-            return CurrentModule == module;
+            return _currentModule == module;
         }
 
         public void NavigateToModule(NavigationToViewEnum module)
         {
-            CurrentModule = module;
+            _currentModule = module;
             EventContainer.EventInstance.EventAggregator.GetEvent<NavigationToModuleEvent>().Publish(module);
         }
     }

@@ -144,8 +144,6 @@ namespace Common.Core.Containers.Models
 {
     public class FiltersPreviewCollection
     {
-        private readonly Dictionary<string, BitmapSource> _cache = new Dictionary<string, BitmapSource>();
-
         /// <summary>The texture decoded from its file, or null when there is no such file.</summary>
         public BitmapSource GetImageExpanded(string path)
         {
@@ -154,13 +152,8 @@ namespace Common.Core.Containers.Models
                 return null;
             }
 
-            if (!_cache.TryGetValue(path, out var image))
-            {
-                image = new BitmapImage(new Uri(path));
-                image.Freeze();
-                _cache[path] = image;
-            }
-
+            var image = new BitmapImage(new Uri(path));
+            image.Freeze();
             return image;
         }
     }

@@ -2,7 +2,7 @@
  * Stand-in for Prism's event aggregator (Prism.Events), which the package registry here does not
  * serve: one event object per type; subscribers are called on publish, on the synchronization
  * context captured when the aggregator was made for ThreadOption.UIThread (directly where there was
- * none), and no longer after Unsubscribe.
+ * none).
  */
 using System;
 using System.Collections.Generic;
@@ -13,12 +13,7 @@ namespace Prism.Events
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
-    }
-
-    public class SubscriptionToken
-    {
+        UIThread
     }
 
     public interface IEventAggregator
@@ -48,36 +43,24 @@ namespace Prism.Events
 
     public abstract class EventBase
     {
-        private readonly List<(SubscriptionToken Token, Delegate Action, ThreadOption Option)> _subscriptions =
-            new List<(SubscriptionToken, Delegate, ThreadOption)>();
+        private readonly List<(Delegate Action, ThreadOption Option)> _subscriptions = new List<(Delegate, ThreadOption)>();
 
         internal SynchronizationContext UIContext { get; set; }
 
-        protected SubscriptionToken InternalSubscribe(Delegate action, ThreadOption threadOption)
-        {
-            var token = new SubscriptionToken();
-            lock (_subscriptions)
-            {
-                _subscriptions.Add((token, action, threadOption));
-            }
-
-            return token;
-        }
-
-        public void Unsubscribe(SubscriptionToken token)
+        protected void InternalSubscribe(Delegate action, ThreadOption threadOption)
         {
             lock (_subscriptions)
             {
-                _subscriptions.RemoveAll(s => s.Token == token);
+                _subscriptions.Add((action, threadOption));
             }
         }
 
         protected void InternalPublish(Action<Delegate> invoke)
         {
-            List<(SubscriptionToken Token, Delegate Action, ThreadOption Option)> current;
+            List<(Delegate Action, ThreadOption Option)> current;
             lock (_subscriptions)
             {
-                current = new List<(SubscriptionToken, Delegate, ThreadOption)>(_subscriptions);
+                current = new List<(Delegate, ThreadOption)>(_subscriptions);
             }
 
             foreach (var subscription in current)
@@ -87,9 +70,6 @@ namespace Prism.Events
                 {
                     case ThreadOption.UIThread when UIContext != null && UIContext != SynchronizationContext.Current:
                         UIContext.Post(_ => invoke(action), null);
-                        break;
-                    case ThreadOption.BackgroundThread:
-                        ThreadPool.QueueUserWorkItem(_ => invoke(action));
                         break;
                     default:
                         invoke(action);
@@ -101,22 +81,17 @@ namespace Prism.Events
 
     public class PubSubEvent : EventBase
     {
-        public SubscriptionToken Subscribe(Action action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false)
+        public void Subscribe(Action action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false)
         {
-            return InternalSubscribe(action, threadOption);
-        }
-
-        public void Publish()
-        {
-            InternalPublish(action => ((Action)action)());
+            InternalSubscribe(action, threadOption);
         }
     }
 
     public class PubSubEvent<TPayload> : EventBase
     {
-        public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false)
+        public void Subscribe(Action<TPayload> action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false)
         {
-            return InternalSubscribe(action, threadOption);
+            InternalSubscribe(action, threadOption);
         }
 
         public void Publish(TPayload payload)
