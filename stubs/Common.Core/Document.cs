@@ -41,6 +41,14 @@ namespace Common.Core.Document
         public IEffectDependencies Dependencies { get; set; } = new EffectDependencies();
         public Func<double, IEffectDTO, double> ConverterToUI { get; set; }
         public Func<double, IEffectDTO, double> ConverterFromUIToModel { get; set; }
+
+        public EffectDTO AtDefault()
+        {
+            var copy = (EffectDTO)MemberwiseClone();
+            copy.Value = Default;
+            copy.OptionalData = OptionalDataDefault;
+            return copy;
+        }
     }
 
     public class FilterDTO : IFilterDTO
@@ -55,7 +63,7 @@ namespace Common.Core.Document
         public bool IsHidden { get; set; }
         public MiplBlendMode BlendMode { get; set; }
         public bool IsBlendModeChanged { get; set; }
-        public double Opacity { get; set; } = 100;
+        public double Opacity { get; set; } = 1;
         public object Mask { get; set; }
         public System.Windows.Media.Imaging.BitmapSource ImageMask { get; set; }
         public List<IEffectDTO> Effects { get; set; } = new List<IEffectDTO>();
@@ -112,6 +120,9 @@ namespace Common.Core.Document
     {
         private uint _lastID;
 
+        /// <summary>The effects each filter type was first given; a filter of that type added without effects gets copies at their defaults.</summary>
+        private readonly Dictionary<FilterType, IEffectDTO[]> _effectsOfType = new Dictionary<FilterType, IEffectDTO[]>();
+
         public ImageDocument()
         {
             FiltersService = new FiltersService();
@@ -147,9 +158,19 @@ namespace Common.Core.Document
             return layer;
         }
 
+        /// <summary>A lens correction filter is the layer's extra filter: it is kept out of the panel's list.</summary>
         public FilterDTO AddFilter(Layer layer, FilterType type, string name, params IEffectDTO[] effects)
         {
-            var filter = new FilterDTO { ID = NextID(), Name = name, NameOriginal = name, FilterType = type, ParentLayerID = layer.ID };
+            var filter = new FilterDTO { ID = NextID(), Name = name, NameOriginal = name, FilterType = type, ParentLayerID = layer.ID, IsHidden = type == FilterType.LensCorrection };
+            if (effects.Length > 0)
+            {
+                _effectsOfType.TryAdd(type, effects);
+            }
+            else if (_effectsOfType.TryGetValue(type, out var known))
+            {
+                effects = known.Select(e => ((EffectDTO)e).AtDefault()).ToArray();
+            }
+
             filter.Effects.AddRange(effects);
             layer.Filters.Filters.Add(filter);
             return filter;
@@ -177,12 +198,12 @@ namespace Common.Core.Document
 
         public Task<bool> GetLayerHasSkyAsync(IImageDocument document, uint layerID)
         {
-            return Task.FromResult(FindLayer(layerID)?.HasSky ?? false);
+            return Task.Run(() => FindLayer(layerID)?.HasSky ?? false);
         }
 
         public Task<bool> GetLayerHasSkinAsync(IImageDocument document, uint layerID)
         {
-            return Task.FromResult(FindLayer(layerID)?.HasSkin ?? false);
+            return Task.Run(() => FindLayer(layerID)?.HasSkin ?? false);
         }
     }
 }

@@ -217,6 +217,11 @@ namespace Common.Core.Services
 
         public void ReorderFilter(IImageDocument document, IFilterDTO movedFilter, IFilterDTO overFilter)
         {
+            if (movedFilter == overFilter)
+            {
+                return;
+            }
+
             var filters = Doc(document).FindLayer(movedFilter.ParentLayerID).Filters.Filters;
             filters.Remove(movedFilter);
             filters.Insert(filters.IndexOf(overFilter) + 1, movedFilter);

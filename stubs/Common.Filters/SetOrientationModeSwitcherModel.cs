@@ -2,7 +2,7 @@
  * Stand-in for the host's orientation-mode switcher (Common.Filters.Models): the gradient filters'
  * "set orientation" mode, which the host's image view runs. It is on for one layer and filter at a
  * time, and is switched off for the others when
- * it moves.
+ * it moves; set again for the filter already in it, it is switched off.
  */
 using System;
 using Common.Core.Interfaces;
@@ -31,7 +31,8 @@ namespace Common.Filters.Models
 
         public void SetOrientation(ILayer layer, IFilterDTO filter)
         {
-            _active = (layer?.ID ?? 0, filter?.ID ?? 0);
+            var target = (layer?.ID ?? 0, filter?.ID ?? 0);
+            _active = _active == target ? null : target;
             Switched?.Invoke();
         }
 

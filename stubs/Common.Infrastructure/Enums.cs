@@ -36,7 +36,7 @@ namespace Common.Infrastructure.Enums
     public enum LayerTypeEnum
     {
         Image,
-        ImageLayer,
+        ImageLayer = Image,
         Adjustment
     }
 

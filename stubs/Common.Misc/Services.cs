@@ -2,9 +2,11 @@
  * Stand-in for the host's application services that the module resolves or calls
  * (Common.Core.Services.IPresetsService, Common.Infrastructure.ApplicationEnvironment.IPathsProvider,
  * Common.Files.IWorkspacesList, Common.Infrastructure.Interfaces.History, analytics sending and URL
- * opening): the host hands these in; sending and opening only record the call.
+ * opening): the host hands these in; sending only records the call, a URL opens in the system's
+ * browser.
  */
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading.Tasks;
 using Common.Infrastructure.Logics.Special;
 
@@ -76,8 +78,6 @@ namespace Common.Infrastructure.Common.Helpers
     {
         public static UrlManager Instance { get; } = new UrlManager();
 
-        public List<string> OpenedUrls { get; } = new List<string>();
-
         public string GetUrlGetLutFiles()
         {
             return "https://localhost/luts";
@@ -85,7 +85,7 @@ namespace Common.Infrastructure.Common.Helpers
 
         public void OpenUrl(string url)
         {
-            OpenedUrls.Add(url);
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
         }
     }
 }

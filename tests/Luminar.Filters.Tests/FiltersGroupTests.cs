@@ -86,14 +86,17 @@ namespace Luminar.Filters.Tests
         public void AFilterNotYetInTheDocumentIsAddedBeforeItIsEnabled()
         {
             var host = new Host();
-            var dto = new FilterDTO { FilterType = FilterType.StructureNew, Name = "Structure", ParentLayerID = host.Layer.ID };
+            host.AddFilter(FilterType.StructureNew, "Structure", Host.OptionalEffect("Texture", "warm.png"));
+            var layer = host.Document.AddLayer("Layer 2");
+            var dto = new FilterDTO { FilterType = FilterType.StructureNew, Name = "Structure", ParentLayerID = layer.ID, Effects = { Host.OptionalEffect("Texture", null) } };
             var panel = Panel(host, dto);
 
             panel.IsFilterEnabled = true;
 
-            var added = Assert.Single(host.Layer.Filters.Filters);
+            var added = Assert.Single(layer.Filters.Filters);
             Assert.NotEqual(0u, added.ID);
             Assert.Same(added, panel.GetModel().GetDTO());
+            Assert.Equal("Texture", Assert.Single(added.Effects).ParamName);
         }
     }
 }

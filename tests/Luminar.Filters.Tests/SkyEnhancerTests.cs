@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using Common.Infrastructure.Enums;
 using Luminar.Filters.Models.Filters;
 using Xunit;
@@ -7,28 +9,30 @@ namespace Luminar.Filters.Tests
     public class SkyEnhancerTests
     {
         [Fact]
-        public void TheSkyCheckAnswersForTheCurrentImageLayer()
+        public async Task TheSkyCheckAnswersForTheCurrentImageLayer()
         {
             var host = new Host();
             host.Layer.HasSky = false;
             var current = host.Document.AddLayer("Sky photo");
             current.HasSky = true;
 
-            var sky = new SkyEnhancer(host.Group, host.Document.AddFilter(current, FilterType.SkyEnhancer, "Sky"), host.Document, host.EffectsFactory);
+            var answer = new TaskCompletionSource<bool>();
+            new SkyEnhancer(host.Group, host.Document.AddFilter(current, FilterType.SkyEnhancer, "Sky"), host.Document, host.EffectsFactory) { HasSky = answer.SetResult };
 
-            Assert.True(sky.IsAmountEnabled);
+            Assert.True(await answer.Task.WaitAsync(TimeSpan.FromSeconds(5)));
         }
 
         [Fact]
-        public void AboveAnAdjustmentLayerTheSkyCheckAsksTheImageLayerBelow()
+        public async Task AboveAnAdjustmentLayerTheSkyCheckAsksTheImageLayerBelow()
         {
             var host = new Host();
             host.Layer.HasSky = true;
             var adjustment = host.Document.AddLayer("Adjustment", LayerTypeEnum.Adjustment);
 
-            var sky = new SkyEnhancer(host.Group, host.Document.AddFilter(adjustment, FilterType.SkyEnhancer, "Sky"), host.Document, host.EffectsFactory);
+            var answer = new TaskCompletionSource<bool>();
+            new SkyEnhancer(host.Group, host.Document.AddFilter(adjustment, FilterType.SkyEnhancer, "Sky"), host.Document, host.EffectsFactory) { HasSky = answer.SetResult };
 
-            Assert.True(sky.IsAmountEnabled);
+            Assert.True(await answer.Task.WaitAsync(TimeSpan.FromSeconds(5)));
         }
     }
 }

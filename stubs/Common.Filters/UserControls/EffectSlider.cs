@@ -1,7 +1,8 @@
 /*
  * Stand-in for the host's effect slider control (Common.Filters.UserControls): a WPF Slider that
- * exposes its thumb, tells ThumbInitialized once it is loaded with its template applied, and runs
- * CommitCommand with the value when the thumb is released.
+ * exposes its thumb, tells ThumbInitialized once it is loaded with its template applied (at load, or
+ * when a slider collapsed at load gets its template), and runs CommitCommand with the value when
+ * the thumb is released.
  */
 using System;
 using System.Windows;
@@ -43,6 +44,10 @@ namespace Common.Filters.UserControls
             if (SliderThumb != null)
             {
                 SliderThumb.DragCompleted += OnThumbDragCompleted;
+                if (IsLoaded)
+                {
+                    ThumbInitialized?.Invoke();
+                }
             }
         }
 
