@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using Common.Core.DataModels.Filters;
 using Common.Core.Document;
@@ -54,12 +55,17 @@ namespace Luminar.Filters.Example
             fog.ExpandedData["FogType"] = new List<string> { "Light", "Dense", "Morning" };
             document.AddFilter(layer, FilterType.LUTMappingEffect, "LUT Mapping", Optional("Texture", null, null), Slider("Amount", 100), Slider("Contrast"), new EffectDTO { Name = "Saturation", ParamName = "Saturation", EffectName = "MIPLLut", MaxValue = 1 });
             document.AddFilter(layer, FilterType.Curves, "Curves", Optional("RGB", Curve(), Curve()), Optional("R", Curve(), Curve()), Optional("G", Curve(), Curve()), Optional("B", Curve(), Curve()));
+            document.AddFilter(layer, FilterType.LensCorrection, "Lens Correction", new[] { "Vertical", "Horizontal", "Rotate", "Scale", "Aspect", "OffsetX", "OffsetY", "Distortion", "ChromaticAberrationR", "ChromaticAberrationB", "Vignette" }.Select(name => Slider(name)).ToArray());
 
-            var container = new LuminarContainer { CurrentImageDocument = document, RenderManager = new RenderManager() };
-            var panel = FiltersModule.Initialize(container);
-            EventContainer.EventInstance.EventAggregator.GetEvent<FiltersGroupChanged>().Publish(new FiltersGroupChangedParameters(layer.ID, layer.FiltersGroup));
-
-            application.Run(new Window { Title = "Adjustments", Width = 360, Height = 800, Content = new FiltersView { DataContext = panel } });
+            // The module starts once the UI thread's synchronization context exists, so that the shared aggregator posts UI-thread subscribers to it.
+            application.Startup += (sender, e) =>
+            {
+                var container = new LuminarContainer { CurrentImageDocument = document, RenderManager = new RenderManager() };
+                var panel = FiltersModule.Initialize(container);
+                EventContainer.EventInstance.EventAggregator.GetEvent<FiltersGroupChanged>().Publish(new FiltersGroupChangedParameters(layer.ID, layer.FiltersGroup));
+                new Window { Title = "Adjustments", Width = 360, Height = 800, Content = new FiltersView { DataContext = panel } }.Show();
+            };
+            application.Run();
         }
 
         private static EffectDTO Slider(string name, double value = 0)

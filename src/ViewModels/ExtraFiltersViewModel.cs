@@ -116,8 +116,8 @@ namespace Luminar.Filters.ViewModels
                     return;
                 }
 
-                _filtersGroupModel.SetAllFilterDisableForExtraFilter();
                 FilterViewModel = _extraFiltersFactory.GetFilter(_filtersGroupModel, filter, _container.CurrentImageDocument, _container.RenderManager);
+                _filtersGroupModel.SetAllFilterDisableForExtraFilter();
             }
             catch (OperationCanceledException)
             {
