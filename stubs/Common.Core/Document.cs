@@ -120,6 +120,7 @@ namespace Common.Core.Document
 
     public class ImageDocument : IImageDocument, ILayersManager
     {
+        private const int DetectionTime = 100;
         private uint _lastID;
 
         /// <summary>The effects each filter type was first given; a filter of that type added without effects gets copies at their defaults.</summary>
@@ -198,14 +199,17 @@ namespace Common.Core.Document
             return (FilterDTO)AllFilters().FirstOrDefault(f => f.Effects.Contains(effect) || f.SubFilters.Any(s => s.Effects.Contains(effect)));
         }
 
-        public Task<bool> GetLayerHasSkyAsync(IImageDocument document, uint layerID)
+        /// <summary>As the host's detection, the answer comes a moment after the call has returned.</summary>
+        public async Task<bool> GetLayerHasSkyAsync(IImageDocument document, uint layerID)
         {
-            return Task.Run(() => FindLayer(layerID)?.HasSky ?? false);
+            await Task.Delay(DetectionTime);
+            return FindLayer(layerID)?.HasSky ?? false;
         }
 
-        public Task<bool> GetLayerHasSkinAsync(IImageDocument document, uint layerID)
+        public async Task<bool> GetLayerHasSkinAsync(IImageDocument document, uint layerID)
         {
-            return Task.Run(() => FindLayer(layerID)?.HasSkin ?? false);
+            await Task.Delay(DetectionTime);
+            return FindLayer(layerID)?.HasSkin ?? false;
         }
     }
 }
