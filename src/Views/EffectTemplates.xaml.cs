@@ -31,7 +31,7 @@ namespace Luminar.Filters.Views
     {
       var container = (FrameworkElement)sender;
       var curve = (CurveDataViewModel)container.DataContext;
-      var point = e.GetPosition(container);
+      var point = GetKnotPoint(container, e);
       if (e.ClickCount == 2)
       {
         curve.KnotMouseDoubleClickCommand.Execute(point);
@@ -47,7 +47,7 @@ namespace Luminar.Filters.Views
       var container = (FrameworkElement)sender;
       if (container.IsMouseCaptured)
       {
-        ((CurveDataViewModel)container.DataContext).ContainerMouseMoveCommand.Execute(e.GetPosition(container));
+        ((CurveDataViewModel)container.DataContext).ContainerMouseMoveCommand.Execute(GetKnotPoint(container, e));
       }
     }
 
@@ -57,8 +57,18 @@ namespace Luminar.Filters.Views
       if (container.IsMouseCaptured)
       {
         container.ReleaseMouseCapture();
-        ((CurveDataViewModel)container.DataContext).KnotMouseUpCommand.Execute(e.GetPosition(container));
+        ((CurveDataViewModel)container.DataContext).KnotMouseUpCommand.Execute(GetKnotPoint(container, e));
       }
+    }
+
+    /// <summary>
+    /// The pointer in the knots' 0..1 units with Y pointing up, as CurveDataViewModel hit-tests
+    /// and CurveDataModel stores them.
+    /// </summary>
+    private static Point GetKnotPoint(FrameworkElement container, MouseEventArgs e)
+    {
+      var point = e.GetPosition(container);
+      return new Point(point.X / container.ActualWidth, 1 - point.Y / container.ActualHeight);
     }
   }
 }

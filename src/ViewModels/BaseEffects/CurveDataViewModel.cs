@@ -136,6 +136,13 @@ namespace Luminar.Filters.ViewModels.BaseEffects
         public DelegateCommand<Point?> KnotMouseUpCommand { get; set; }
         public DelegateCommand<Point?> KnotMouseDoubleClickCommand { get; set; }
 
+        /// <summary>
+        /// Set Black, Gray or White once, at the end of a gesture: each set commits a history step.
+        /// </summary>
+        public DelegateCommand<double> SetBlackCommand { get; set; }
+        public DelegateCommand<double> SetGrayCommand { get; set; }
+        public DelegateCommand<double> SetWhiteCommand { get; set; }
+
         public CurveDataViewModel(OptionalDataModel<List<float>> model, Color color, HistogramEnum histogramType, double displayWidth, double displayHeight, double lineThickness)
         {
             _model = model;
@@ -162,6 +169,9 @@ namespace Luminar.Filters.ViewModels.BaseEffects
             KnotMouseDownCommand = new DelegateCommand<Point?>(KnotMouseDownCommandExecute);
             KnotMouseUpCommand = new DelegateCommand<Point?>(KnotMouseUpCommandExecute);
             KnotMouseDoubleClickCommand = new DelegateCommand<Point?>(KnotMouseDoubleClickCommandExecute);
+            SetBlackCommand = new DelegateCommand<double>(value => Black = value);
+            SetGrayCommand = new DelegateCommand<double>(value => Gray = value);
+            SetWhiteCommand = new DelegateCommand<double>(value => White = value);
 
             _model.ValueChanged += OnValueChanged;
             _model.ValueRecreated += OnValueReset;
