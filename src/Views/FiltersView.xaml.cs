@@ -12,6 +12,7 @@ namespace Luminar.Filters.Views
   public partial class FiltersView : UserControl
   {
     private Point? _dragStart;
+    private object _dragItem;
 
     public FiltersView()
     {
@@ -20,12 +21,13 @@ namespace Luminar.Filters.Views
 
     private void OnFiltersMouseDown(object sender, MouseButtonEventArgs e)
     {
-      _dragStart = IsInSlider(e.OriginalSource as DependencyObject) ? (Point?)null : e.GetPosition(FiltersList);
+      _dragItem = (ItemsControl.ContainerFromElement(FiltersList, (DependencyObject)e.OriginalSource) as ListBoxItem)?.Content;
+      _dragStart = IsInControl(e.OriginalSource as DependencyObject) ? (Point?)null : e.GetPosition(FiltersList);
     }
 
     private void OnFiltersMouseMove(object sender, MouseEventArgs e)
     {
-      if (_dragStart == null || e.LeftButton != MouseButtonState.Pressed || FiltersList.SelectedItem == null)
+      if (_dragStart == null || e.LeftButton != MouseButtonState.Pressed || _dragItem == null)
       {
         return;
       }
@@ -33,7 +35,7 @@ namespace Luminar.Filters.Views
       if (Math.Abs(e.GetPosition(FiltersList).Y - _dragStart.Value.Y) >= SystemParameters.MinimumVerticalDragDistance)
       {
         _dragStart = null;
-        DragDrop.DoDragDrop(FiltersList, new DataObject(typeof(object), FiltersList.SelectedItem), DragDropEffects.Move);
+        DragDrop.DoDragDrop(FiltersList, new DataObject(typeof(object), _dragItem), DragDropEffects.Move);
       }
     }
 
@@ -44,11 +46,11 @@ namespace Luminar.Filters.Views
       (DataContext as BaseFiltersGroupViewModel)?.MoveFilterCommand.Execute(parameters);
     }
 
-    private static bool IsInSlider(DependencyObject element)
+    private static bool IsInControl(DependencyObject element)
     {
       for (; element != null && !(element is ListBoxItem); element = element is Visual ? VisualTreeHelper.GetParent(element) : LogicalTreeHelper.GetParent(element))
       {
-        if (element is RangeBase)
+        if (element is RangeBase || element is ButtonBase || element is TextBoxBase || element is ComboBox || element is Canvas)
         {
           return true;
         }
