@@ -30,6 +30,14 @@ namespace Luminar.Filters.Views
     {
     }
 
+    /// <summary>
+    /// A mask copied on another panel can be pasted here: ask again before the menu shows.
+    /// </summary>
+    private void OnHeaderMenuOpened(object sender, RoutedEventArgs e)
+    {
+      (DataContext as BaseFilterViewModel)?.PasteMaskCommand.RaiseCanExecuteChanged();
+    }
+
     private void OnBlendModeMouseEnter(object sender, MouseEventArgs e)
     {
       (DataContext as BaseFilterViewModel)?.PreviewBlendModeCommand.Execute((sender as FrameworkElement)?.DataContext as MiplBlendMode?);
