@@ -3,8 +3,9 @@ using Luminar.Filters.Models;
 namespace Luminar.Filters.ViewModels.BaseEffects
 {
     /// <summary>
-    /// A numeric box for one hue, saturation or lightness value. Its commit writes no history
-    /// step: the colour's owner sets all three boxes and then adds one step for the colour.
+    /// A numeric box for one hue, saturation or lightness value. Its commit writes a history step;
+    /// SetValue writes none: the colour's owner sets all three boxes and then adds one step for the
+    /// colour.
     /// </summary>
     public class ColorboxViewModel : BaseEffectViewModel
     {
@@ -18,14 +19,9 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         #region [  Methods  ]
 
-        protected override void UpdateValueCommandExecute(double? update)
+        public void SetValue(double value)
         {
-            if (update == null)
-            {
-                return;
-            }
-
-            _model.UpdateValue(update.Value, false);
+            _model.UpdateValue(value, false);
         }
 
         #endregion
