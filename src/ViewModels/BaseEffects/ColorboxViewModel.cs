@@ -1,14 +1,27 @@
 using Luminar.Filters.Models;
+using Prism.Commands;
 
 namespace Luminar.Filters.ViewModels.BaseEffects
 {
     /// <summary>
-    /// A numeric box for one hue, saturation or lightness value. Its commit writes a history step;
-    /// SetValue writes none: the colour's owner sets all three boxes and then adds one step for the
-    /// colour.
+    /// A numeric box for one hue, saturation or lightness value. UpdateValueCommand writes no
+    /// history step: the colour's owner sets all three boxes and then adds one step for the colour.
+    /// A direct edit of the box commits through CommitCommand, with a step.
     /// </summary>
     public class ColorboxViewModel : BaseEffectViewModel
     {
+        #region [  Fields  ]
+
+        private DelegateCommand<double?> _commitCommand;
+
+        #endregion
+
+        #region [  Properties  ]
+
+        public DelegateCommand<double?> CommitCommand => _commitCommand ?? (_commitCommand = new DelegateCommand<double?>(update => base.UpdateValueCommandExecute(update)));
+
+        #endregion
+
         #region [  c-tor  ]
 
         public ColorboxViewModel(EffectModel model) : base(model)
@@ -19,9 +32,14 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         #region [  Methods  ]
 
-        public void SetValue(double value)
+        protected override void UpdateValueCommandExecute(double? update)
         {
-            _model.UpdateValue(value, false);
+            if (update == null)
+            {
+                return;
+            }
+
+            _model.UpdateValue(update.Value, false);
         }
 
         #endregion

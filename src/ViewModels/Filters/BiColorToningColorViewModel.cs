@@ -1,7 +1,7 @@
 /*
  * Groups the hue, saturation and lightness boxes of one toning colour and converts between them
  * and an RGB colour. GetColor joins the three current values through ColorsHelper. SetColor splits
- * a colour into HSL and sets each part on its box without a history step.
+ * a colour into HSL and pushes each part through its box's update command.
  */
 using System.Windows.Media;
 using Luminar.Filters.Models;
@@ -31,9 +31,11 @@ namespace Luminar.Filters.ViewModels.Filters
         public void SetColor(Color color)
         {
             ColorHSL hslColor = ColorsHelper.ConvertRGBtoHSL(color);
-            Hue.SetValue(hslColor.Hue);
-            Saturation.SetValue(hslColor.Saturation);
-            Lightness.SetValue(hslColor.Lightness);
+            // Each part goes through its own command, hue first; a box whose command is null is
+            // skipped without error.
+            Hue.UpdateValueCommand?.Execute(hslColor.Hue);
+            Saturation.UpdateValueCommand?.Execute(hslColor.Saturation);
+            Lightness.UpdateValueCommand?.Execute(hslColor.Lightness);
         }
     }
 }
