@@ -34,5 +34,17 @@ namespace Luminar.Filters.Tests
 
             Assert.True(await answer.Task.WaitAsync(TimeSpan.FromSeconds(5)));
         }
+
+        [Fact]
+        public async Task TheSkinAnswerReachesAHandlerSetAfterTheModelIsBuilt()
+        {
+            var host = new Host();
+            host.Layer.HasSkin = true;
+            var answer = new TaskCompletionSource<bool>();
+
+            new SkinEnhancer(host.Group, host.AddFilter(FilterType.SkinEnhancer, "Skin"), host.Document, host.EffectsFactory) { HasSkin = answer.SetResult };
+
+            Assert.True(await answer.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+        }
     }
 }
