@@ -1,8 +1,8 @@
 /*
  * Stand-in for the host's orientation-mode switcher (Common.Filters.Models): the gradient filters'
  * "set orientation" mode, which the host's image view runs. It is on for one layer and filter at a
- * time, and is switched off for the others when
- * it moves; set again for the filter already in it, it is switched off.
+ * time, and is switched off for the others when it moves; set again for the filter already in it,
+ * it is switched off.
  */
 using System;
 using Common.Core.Interfaces;
