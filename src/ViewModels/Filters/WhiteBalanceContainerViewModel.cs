@@ -61,7 +61,6 @@ namespace Luminar.Filters.ViewModels.Filters
         private void ShowPickerCommandExecute()
         {
             _model.ToggleShowPicker();
-            IsShowPickerChecked = _model.IsPickerMode;
         }
 
         private void OnNavigationToModuleChanged(NavigationToViewEnum view)
