@@ -25,6 +25,7 @@ namespace Luminar.Filters.Behaviors
 
         protected override void OnDetaching()
         {
+            AssociatedObject.ThumbInitialized -= OnThumbInitialized;
             AssociatedObject.MouseEnter -= OnMouseEnter;
             AssociatedObject.MouseLeave -= OnMouseLeave;
 

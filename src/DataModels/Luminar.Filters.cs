@@ -211,7 +211,7 @@ namespace Luminar.Filters.DataModels
         /// <returns>Modified value</returns>
         private double SetMinX(double minX)
         {
-            // Clamped to [0, 1]; MoveKnotToPoint then clamps further to [0.025, 1].
+            // Clamped to [0, 1].
             minX = Math.Max(0.0, Math.Min(minX, 1));
 
             MoveKnotToPoint(0, new Point(minX, _knots[0].Y));
@@ -259,10 +259,8 @@ namespace Luminar.Filters.DataModels
                 return -1;
             }
 
-            // The lower bound is 0.025, not 0, so a moved knot can never reach exactly 0 on either
-            // axis.
-            point.X = Math.Max(0.025, Math.Min(point.X, 1.0));
-            point.Y = Math.Max(0.025, Math.Min(point.Y, 1.0));
+            point.X = Math.Max(0.0, Math.Min(point.X, 1.0));
+            point.Y = Math.Max(0.0, Math.Min(point.Y, 1.0));
 
             // Если перемещается одна из крайних точек, то запрещаем пересечение с другими точками,
             // таким образом она всегда остается самой правой/левой
@@ -297,20 +295,21 @@ namespace Luminar.Filters.DataModels
 
                 // точку нельзя двигать вправо, т.к. это пересечение с конечной; в отрицательную сторону - 
                 // нельзя, т.к. это пересечение с начальной
-                if (intersectingIndex == 0 || intersectingIndex == _knots.Count - 1)
+                if (intersectingIndex == 0 || intersectingIndex == _knots.Count - 1
+                    || point.X > _knots[_knots.Count - 1].X - MinGap)
                 {
-                    // Hitting an edge knot rejects the move entirely; the knot keeps its old
-                    // position and index.
+                    // Coming within MinGap of an edge knot, however many knots lie between,
+                    // rejects the move entirely; the knot keeps its old position and index.
                     return knotIndex;
                 }
 
                 if (intersectingIndex != -1)
                 {
-                    // Removing before inserting shifts later indices by one, so the point lands
-                    // next to the knot it crossed and X order is kept.
+                    // The point goes back in after the last knot whose X is not above its own, so
+                    // X order is kept however many knots it crossed.
                     _knots.RemoveAt(knotIndex);
-                    _knots.Insert(intersectingIndex, point);
-                    knotIndex = intersectingIndex;
+                    knotIndex = _knots.FindLastIndex(knot => knot.X <= point.X) + 1;
+                    _knots.Insert(knotIndex, point);
                 }
                 else
                 {
@@ -331,16 +330,16 @@ namespace Luminar.Filters.DataModels
         }
 
         /// <summary>
-        /// Despite the name, this returns true when the curve differs from the default: Power is
-        /// not 0.5, or the knots are not exactly (0,0),(1,1).
+        /// True when the curve is the default one: Power is 0.5 and the knots are exactly
+        /// (0,0),(1,1).
         /// </summary>
         public bool IsDefault()
         {
-            var isPowerDefault = Power != 0.5;
-            var isKnotsDefault = Knots.Count != 2 || Knots[0].X != 0.0 || Knots[0].Y != 0.0 || Knots[1].X != 1.0 ||
-                                 Knots[1].Y != 1.0;
+            var isPowerDefault = Power == 0.5;
+            var isKnotsDefault = Knots.Count == 2 && Knots[0].X == 0.0 && Knots[0].Y == 0.0 && Knots[1].X == 1.0 &&
+                                 Knots[1].Y == 1.0;
 
-            return isPowerDefault || isKnotsDefault;
+            return isPowerDefault && isKnotsDefault;
         }
 
         #endregion

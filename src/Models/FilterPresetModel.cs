@@ -160,7 +160,7 @@ namespace Luminar.Filters.Models
             if (Presets == null)
                 return lst;
 
-            foreach (Dictionary<string, double?> presetDictionary in Presets.Values)
+            foreach (Dictionary<string, double?> presetDictionary in Presets.Values.Where(preset => preset != null))
             {
                 foreach (KeyValuePair<string, double?> effectChange in presetDictionary.Where(eff => eff.Value.HasValue))
                 {

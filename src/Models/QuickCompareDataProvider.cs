@@ -51,11 +51,11 @@ namespace Luminar.Filters.Models
 
         public void SaveData(string filterName)
         {
-            // A name is skipped only when it equals the current name and also the item at the head
-            // of the queue, which is the oldest one still waiting.
+            // A name is skipped only when it equals the current name and also the newest item in
+            // the queue.
             if(_filterName == filterName && 
-               _queue.TryPeek(out var lastItem) && 
-               lastItem == _filterName)
+               _queue.Any() && 
+               _queue.Last() == _filterName)
                 return;
             
             // A null or empty name leaves the current name unchanged. The previous name is then

@@ -79,7 +79,7 @@ namespace Luminar.Filters.Models
         /// </summary>
         public void SetDefaultWorkspace()
         {
-            GetWorkspacesService().SetDefaultWorkspace(_container.CurrentImageDocument);
+            GetWorkspacesService()?.SetDefaultWorkspace(_container.CurrentImageDocument);
         }
 
         /// <summary>

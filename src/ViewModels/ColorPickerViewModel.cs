@@ -173,7 +173,7 @@ namespace Luminar.Filters.ViewModels
             // KeyNotFoundException.
             string presetName = _presets[presetUiName];
 
-            if (presetName == CurrentPresetName)
+            if (presetUiName == CurrentPresetName)
             {
                 return;
             }

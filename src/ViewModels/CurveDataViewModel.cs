@@ -219,12 +219,11 @@ namespace Luminar.Filters.ViewModels
         }
 
         /// <summary>
-        /// Stores the result of _data.IsDefault() as it stands, so IsChanged is true when the curve
-        /// is at its default.
+        /// IsChanged is true when the curve differs from its default.
         /// </summary>
         private void SetIsChanged()
         {
-            IsChanged = _data.IsDefault();
+            IsChanged = !_data.IsDefault();
         }
 
         private void ReadDataFromModel()
@@ -518,6 +517,7 @@ namespace Luminar.Filters.ViewModels
                 return;
             }
 
+            _draggingKnotIndex = -1;
             Update();
         }
 

@@ -464,6 +464,8 @@ namespace Luminar.Filters.ViewModels
             _composerStorage.ComposerChanged -= OnComposerChanged;
             _filterModel.FilterApplicableChanged -= FilterApplicableChanged;
             _filterModel.FilterReset -= OnFilterReset;
+            _filterModel.FilterUpdated -= OnFilterUpdated;
+            _filterModel.CheckInitItems -= OnCheckInitItems;
         }
     }
 }

@@ -33,11 +33,12 @@ namespace Luminar.Filters.Tests
         }
 
         [Fact]
-        public void WithoutADocumentASaveChangesNoList()
+        public void WithoutADocumentASaveOrAResetChangesNoList()
         {
             var (row, changes) = Row(new LuminarContainer());
 
             row.SaveWorkspaceCommand.Execute("Portrait");
+            row.SetDefaultWorkspaceCommand.Execute();
 
             Assert.Empty(changes);
             Assert.Null(row.Workspaces);

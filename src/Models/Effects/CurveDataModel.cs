@@ -149,14 +149,15 @@ namespace Luminar.Filters.Models.Effects
 					}
 				}
 
-				if (newKnotPosition == 0 || newKnotPosition == Knots.Count - 1)
+				// A knot may not come near an edge knot, however many knots lie between
+				if (newKnotPosition == 0 || newKnotPosition == Knots.Count - 1 || point.X > Knots[Knots.Count - 1].X - MinGap)
 					return knotIndex;
-				// Found new position for knot, so we have to rearange knots list
+				// Found new position for knot, so we have to rearange knots list in X order
 				if (newKnotPosition != -1)
 				{
 					Knots.RemoveAt(knotIndex);
-					Knots.Insert(newKnotPosition, point);
-					knotIndex = newKnotPosition;
+					knotIndex = Knots.FindLastIndex(knot => knot.X <= point.X) + 1;
+					Knots.Insert(knotIndex, point);
 				}
 				// Moving knots
 				else
@@ -177,7 +178,7 @@ namespace Luminar.Filters.Models.Effects
 
 		public bool IsDefault()
 		{
-			return !(_power == 0.5 && Knots.Count == 2 && Knots[0] == new Point(Minimum, Minimum) && Knots[1] == new Point(Maximum, Maximum));
+			return _power == 0.5 && Knots.Count == 2 && Knots[0] == new Point(Minimum, Minimum) && Knots[1] == new Point(Maximum, Maximum);
 		}
 
 		void UpdateBendAdjuster(double newValue)

@@ -2,7 +2,7 @@
  * Models a curves filter whose four curves, combined RGB plus red, green and blue, are exposed as
  * optional data holding float lists, not as sliders. It subscribes to the render manager's
  * histogram updates and re-raises each one as HistogramImagesChanged. It also hands out the render
- * manager's histogram generator on request.
+ * manager's histogram generator on request, and lets go of the render manager when disposed.
  */
 using Common.Core.Images.Base;
 using Common.Core.Interfaces;
@@ -15,7 +15,7 @@ using System.Collections.Generic;
 
 namespace Luminar.Filters.Models.Filters
 {
-    public class Curves : FilterModel
+    public class Curves : FilterModel, IDisposable
     {
         #region Locals
 
@@ -36,9 +36,8 @@ namespace Luminar.Filters.Models.Filters
         public Curves(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IRenderManager renderManager, IEffectsFactory effectsFactory) :
             base(preset, filter, document, effectsFactory)
         {
-            // The subscription is made once per instance, and nothing in this class removes it.
-            // The render manager therefore holds a reference to this model for as long as the
-            // render manager lives.
+            // The subscription is made once per instance and removed by Dispose, when the panel
+            // showing this model is let go; until then the render manager holds this model.
             _renderManager = renderManager.OrThrowIfNull(nameof(renderManager));
             _renderManager.HistogramChanged += ImageStorageOnHistogramImagesChanged;
         }
@@ -50,6 +49,11 @@ namespace Luminar.Filters.Models.Filters
         private void ImageStorageOnHistogramImagesChanged(IHistogramGenerator histogramGenerator)
         {
             HistogramImagesChanged?.Invoke(histogramGenerator);
+        }
+
+        public void Dispose()
+        {
+            _renderManager.HistogramChanged -= ImageStorageOnHistogramImagesChanged;
         }
 
         #endregion

@@ -32,8 +32,6 @@ namespace Luminar.Filters.Models.Filters
 
             _editsManager = editsManager;
             _dispatcher = dispatcher;
-            // The edits manager events are not unsubscribed in Dispose, unlike the composer
-            // storage ones.
             _editsManager.EditCreated += OnEditCreated;
             _editsManager.PresetAdded += OnPresetAdded;
             _composerStorage.ComposerInit += OnComposerInit;
@@ -116,6 +114,8 @@ namespace Luminar.Filters.Models.Filters
         public override void Dispose()
         {
             base.Dispose();
+            _editsManager.EditCreated -= OnEditCreated;
+            _editsManager.PresetAdded -= OnPresetAdded;
             _composerStorage.ComposerInit -= OnComposerInit;
             _composerStorage.LayerReseted -= OnLayerReseted;
             _composerStorage.CurrentEditChanged -= OnCurrentEditChanged;

@@ -11,8 +11,8 @@ namespace Luminar.Filters.Models.Filters
         }
 
         public EffectModel Amount => GetEffect("Amount");
-        public EffectModel Smoothness => GetEffect("Brightness");
-        public EffectModel Brightness => GetEffect("Smoothness");
+        public EffectModel Smoothness => GetEffect("Smoothness");
+        public EffectModel Brightness => GetEffect("Brightness");
         public EffectModel Warmth => GetEffect("Warmth");
     }
 }

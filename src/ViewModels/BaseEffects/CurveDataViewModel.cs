@@ -216,7 +216,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         private void SetIsChanged()
         {
-            IsChanged = _data.IsDefault();
+            IsChanged = !_data.IsDefault();
         }
 
         private void ReadDataFromModel()
@@ -458,6 +458,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
                 return;
             }
 
+            _draggingKnotIndex = -1;
             Update();
         }
 

@@ -160,7 +160,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
         private void LoadExternalProfileCommandExecute(ICommonMenuItem item)
         {
             var type = (string)item.ItemData;
-            var dialog = FileDialogHelper.CreateOpenFileDialog(type);
+            using var dialog = FileDialogHelper.CreateOpenFileDialog(type);
             if (dialog.ShowDialog() !=DialogResult.OK)
                 return;
 

@@ -9,12 +9,14 @@
 using Common.Core;
 using Common.Files.Helpers;
 using Common.Infrastructure.ApplicationEnvironment;
+using Common.Infrastructure.Logics.Loggers;
 using Common.MVVM;
 
 using Luminar.Filters.Models.Effects;
 
 using Prism.Commands;
 
+using System;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
 using System.Threading.Tasks;
@@ -135,15 +137,23 @@ namespace Luminar.Filters.ViewModels.BaseEffects
         /// <summary>
         /// Runs off the calling thread, so the command returns before the model is updated.
         /// IsShowProcessing brackets the model update and preview load and is set from the
-        /// thread-pool thread.
+        /// thread-pool thread; a failure of either is logged and still ends IsShowProcessing.
         /// </summary>
         private void Loading(string imagePath)
         {
             Task.Run(() =>
             {
                 IsShowProcessing = true;
-                _model.UpdateValue(imagePath, true);
-                Image = LoadingPreview(imagePath);
+                try
+                {
+                    _model.UpdateValue(imagePath, true);
+                    Image = LoadingPreview(imagePath);
+                }
+                catch (Exception e)
+                {
+                    Log.Warning(e);
+                }
+
                 IsShowProcessing = false;
             });
         }

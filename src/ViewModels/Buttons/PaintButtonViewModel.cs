@@ -96,10 +96,12 @@ namespace Luminar.Filters.ViewModels.Buttons
 
 		private void OnNavigationToModuleChanged(NavigationToViewEnum view)
 		{
-			// Navigating anywhere except this button's own view clears the check.
+			// Navigating anywhere except this button's own view clears the check and stops
+			// listening to Escape.
 			if (view != _paintViewType)
 			{
 				IsChecked = false;
+				UnSubscribeSpaceEvent();
 			}
 		}
 
@@ -110,7 +112,8 @@ namespace Luminar.Filters.ViewModels.Buttons
 
 		private void UnSubscribeSpaceEvent()
 		{
-			// Unsubscribing with a null token is reached if Uncheck runs before any Check.
+			// A null token (Uncheck before any Check) or one already released (Uncheck after a
+			// navigation away) finds no subscription and changes nothing.
 			EventAggregator.GetEvent<EscapeKeyDownEvent>().Unsubscribe(_escapeKeyEventSubscription);
 		}
 	}

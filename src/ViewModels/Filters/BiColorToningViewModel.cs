@@ -268,7 +268,7 @@ namespace Luminar.Filters.ViewModels.Filters
         {
             // Uses the Windows Forms colour dialog, so the WPF colour is turned into a
             // System.Drawing colour on the way in and back on the way out.
-            ColorDialog dialog = new ColorDialog();
+            using ColorDialog dialog = new ColorDialog();
             dialog.AllowFullOpen = true;
             dialog.AnyColor = true;
             // AllowFullOpen and FullOpen open the dialog with its custom-colour section already
