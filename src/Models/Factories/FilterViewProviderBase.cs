@@ -72,6 +72,7 @@ namespace Luminar.Filters.Models.Factories
                 developView.AdjustRadioButton.IsChecked = true;
             }
 
+            ((element.DataContext as BaseFilterViewModel)?.GetModel() as System.IDisposable)?.Dispose();
             element.DataContext = null;
         }
 

@@ -115,11 +115,6 @@ namespace Luminar.Filters.Models.Factories.Providers
         {
             return new CurvesViewModel(new Curves(parent, filter, document, renderManager, effectsFactory));
         }
-        protected override void ResetViewDataContext(FrameworkElement element)
-        {
-            ((element.DataContext as BaseFilterViewModel)?.GetModel() as Curves)?.Dispose();
-            base.ResetViewDataContext(element);
-        }
     }
 
     public class DehazeViewProvider : FilterViewProviderBase
