@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 using Common.Infrastructure.Enums;
 

@@ -29,8 +29,8 @@ namespace Luminar.Filters.Models.Filters
 
         #region Container
 
-        public AdvancedContrast(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-                base(preset, filter, document, effectsFactory)
+        public AdvancedContrast(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+                base(filtersGroup, filter, document, effectsFactory)
         {
         }
         #endregion

@@ -22,8 +22,8 @@ namespace Luminar.Filters.Models.Filters
     {
         #region Container
 
-        public BiColorToning(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public BiColorToning(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -42,8 +42,8 @@ namespace Luminar.Filters.Models.Filters
 
         #region Container
 
-        public ChannelMixer(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public ChannelMixer(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -17,8 +17,8 @@ namespace Luminar.Filters.Models.Filters
     {
         #region Container
 
-        public ColorBalance(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public ColorBalance(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

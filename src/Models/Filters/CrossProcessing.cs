@@ -13,8 +13,8 @@ namespace Luminar.Filters.Models.Filters
     {
         #region Container
 
-        public CrossProcessing(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public CrossProcessing(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

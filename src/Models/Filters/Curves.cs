@@ -33,8 +33,8 @@ namespace Luminar.Filters.Models.Filters
 
         #region Container
 
-        public Curves(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IRenderManager renderManager, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public Curves(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IRenderManager renderManager, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
             // The subscription is made once per instance and removed by Dispose, when the panel
             // showing this model is let go; until then the render manager holds this model.

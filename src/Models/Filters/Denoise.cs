@@ -14,8 +14,8 @@ namespace Luminar.Filters.Models.Filters
     {
         #region Container
 
-        public Denoise(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public Denoise(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -7,8 +7,8 @@ namespace Luminar.Filters.Models.Filters
 {
     public class Develop : WhiteBalanceContainer
     {
-        public Develop(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
-            base(preset, filter, document, effectsFactory)
+        public Develop(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) :
+            base(filtersGroup, filter, document, effectsFactory)
         {
 
         }

@@ -13,8 +13,8 @@ namespace Luminar.Filters.Models.Filters
     {
         private OpacityModel _amount;
 
-        public DodgeBurn(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory)
-            : base(preset, filter, document, effectsFactory)
+        public DodgeBurn(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory)
+            : base(filtersGroup, filter, document, effectsFactory)
         {
             _amount = new OpacityModel(this, null);
             FilterUpdated += OnFilterUpdate;

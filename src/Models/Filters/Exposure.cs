@@ -6,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class Exposure : FilterModel
     {
-        public Exposure(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public Exposure(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

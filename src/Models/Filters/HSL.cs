@@ -6,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class HSL : FilterModel
     {
-        public HSL(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public HSL(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

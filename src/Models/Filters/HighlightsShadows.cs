@@ -6,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class HighlightsShadows : FilterModel
     {
-        public HighlightsShadows(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public HighlightsShadows(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

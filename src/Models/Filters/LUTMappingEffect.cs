@@ -7,7 +7,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class LUTMappingEffect : FilterModel
     {
-        public LUTMappingEffect(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public LUTMappingEffect(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
 
         }

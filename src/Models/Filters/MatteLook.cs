@@ -7,7 +7,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class MatteLook : FilterModel
     {
-        public MatteLook(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public MatteLook(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -6,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class OrtonEffect : FilterModel
     {
-        public OrtonEffect(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public OrtonEffect(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -6,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class SoftGlow : FilterModel
     {
-        public SoftGlow(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public SoftGlow(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

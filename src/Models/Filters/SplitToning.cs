@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 
 namespace Luminar.Filters.Models.Filters
@@ -15,9 +14,9 @@ namespace Luminar.Filters.Models.Filters
         public EffectModel ShadowsSaturation => GetEffect("ShadowsSaturation");
         public EffectModel Balance => GetEffect("Balance");
 
-        public SplitToning(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document,
+        public SplitToning(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document,
             IEffectsFactory effectsFactory) 
-            : base(preset, filter, document, effectsFactory)
+            : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

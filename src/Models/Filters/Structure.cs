@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 
 
@@ -13,7 +12,7 @@ namespace Luminar.Filters.Models.Filters
         public EffectModel Softness => GetEffect("Softness");
         public EffectModel Boost => GetEffect("Boost");
 
-        public Structure(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public Structure(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

@@ -1,5 +1,4 @@
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 
@@ -7,7 +6,7 @@ namespace Luminar.Filters.Models.Filters
 {
     public class StructureNew : FilterModel
     {
-        public StructureNew(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public StructureNew(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using System.Windows.Forms;
 using Luminar.Filters.Models.Effects;
 using Common.Infrastructure.Enums;
@@ -27,8 +26,8 @@ namespace Luminar.Filters.Models.Filters
 
         public bool IsSunRaysMode { get { return NavigationManager.Instance.IsCurrentModule(NavigationToViewEnum.SunRays); } }
 
-        public SunLightRays(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document,
-            IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public SunLightRays(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document,
+            IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
 

@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 
 namespace Luminar.Filters.Models.Filters
@@ -15,8 +14,8 @@ namespace Luminar.Filters.Models.Filters
         public EffectModel FlipH => GetEffect("FlipH");
         public EffectModel FlipV => GetEffect("FlipV");
 
-        public TextureOverlay(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document,
-            IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public TextureOverlay(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document,
+            IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

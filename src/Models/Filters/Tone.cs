@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 
 
@@ -17,7 +16,7 @@ namespace Luminar.Filters.Models.Filters
         public EffectModel Whites => GetEffect("Whites");
         public EffectModel Blacks => GetEffect("Blacks");
 
-        public Tone(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public Tone(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

@@ -1,7 +1,6 @@
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Luminar.Filters.Models.Effects;
 
 namespace Luminar.Filters.Models.Filters
@@ -14,7 +13,7 @@ namespace Luminar.Filters.Models.Filters
         public EffectModel Feather => GetEffect("Feather");
         public EffectModel InnerBrightness => GetEffect("Inner Light");
 
-        public Vignette(FiltersGroupModel preset, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(preset, filter, document, effectsFactory)
+        public Vignette(FiltersGroupModel filtersGroup, IFilterDTO filter, IImageDocument document, IEffectsFactory effectsFactory) : base(filtersGroup, filter, document, effectsFactory)
         {
         }
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Common.Core.Interfaces;
 using Common.Core.Interfaces.Filters;
 using Common.Filters.Interfaces;
-using Common.Filters.Interfaces;
 using Common.Localizer.Helpers;
 using Luminar.Filters.Models.Effects;
 using Common.Infrastructure.Enums;
