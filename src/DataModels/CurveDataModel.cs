@@ -121,8 +121,8 @@ namespace Luminar.Filters.DataModels
         /// <summary>
         /// 0.5 is also the value SetDefault restores and IsDefault compares against.
         /// </summary>
-        private double _power = 0.5;
-        private double _bend = 0.5;
+        private double _power = Middle;
+        private double _bend = Middle;
 
         #endregion
 
@@ -144,7 +144,7 @@ namespace Luminar.Filters.DataModels
         public int AddKnot(Point knot)
         {
             // Coordinates outside [0, 1] are rejected rather than clamped.
-            if (knot.X < 0 || knot.Y < 0 || knot.X > 1 || knot.Y > 1)
+            if (knot.X < Minimum || knot.Y < Minimum || knot.X > Maximum || knot.Y > Maximum)
             {
                 return -1;
             }
@@ -189,13 +189,13 @@ namespace Luminar.Filters.DataModels
             {
                 // Edge knots are restored instead of removed, so the curve keeps its two
                 // endpoints.
-                _knots[0] = new Point(0, 0);
+                _knots[0] = new Point(Minimum, Minimum);
                 return;
             }
 
             if (index == _knots.Count - 1)
             {
-                _knots[_knots.Count - 1] = new Point(1, 1);
+                _knots[_knots.Count - 1] = new Point(Maximum, Maximum);
                 return;
             }
 
@@ -212,7 +212,7 @@ namespace Luminar.Filters.DataModels
         private double SetMinX(double minX)
         {
             // Clamped to [0, 1].
-            minX = Math.Max(0.0, Math.Min(minX, 1));
+            minX = Math.Max(Minimum, Math.Min(minX, Maximum));
 
             MoveKnotToPoint(0, new Point(minX, _knots[0].Y));
 
@@ -228,7 +228,7 @@ namespace Luminar.Filters.DataModels
         /// <returns>Modified value</returns>
         private double SetMaxX(double maxX)
         {
-            maxX = Math.Max(0.0, Math.Min(maxX, 1));
+            maxX = Math.Max(Minimum, Math.Min(maxX, Maximum));
 
             MoveKnotToPoint(_knots.Count - 1, new Point(maxX, _knots[_knots.Count - 1].Y));
 
@@ -259,8 +259,8 @@ namespace Luminar.Filters.DataModels
                 return -1;
             }
 
-            point.X = Math.Max(0.0, Math.Min(point.X, 1.0));
-            point.Y = Math.Max(0.0, Math.Min(point.Y, 1.0));
+            point.X = Math.Max(Minimum, Math.Min(point.X, Maximum));
+            point.Y = Math.Max(Minimum, Math.Min(point.Y, Maximum));
 
             // Если перемещается одна из крайних точек, то запрещаем пересечение с другими точками,
             // таким образом она всегда остается самой правой/левой
@@ -324,9 +324,9 @@ namespace Luminar.Filters.DataModels
         #region Default
         public void SetDefault()
         {
-            Knots = new List<Point> { new Point(0.0, 0.0), new Point(1.0, 1.0) };
+            Knots = new List<Point> { new Point(Minimum, Minimum), new Point(Maximum, Maximum) };
             // Also recomputes Bend and raises PowerChanged with 0.5.
-            UpdatePowerAdjuster(0.5);
+            UpdatePowerAdjuster(Middle);
         }
 
         /// <summary>
@@ -335,9 +335,9 @@ namespace Luminar.Filters.DataModels
         /// </summary>
         public bool IsDefault()
         {
-            var isPowerDefault = Power == 0.5;
-            var isKnotsDefault = Knots.Count == 2 && Knots[0].X == 0.0 && Knots[0].Y == 0.0 && Knots[1].X == 1.0 &&
-                                 Knots[1].Y == 1.0;
+            var isPowerDefault = Power == Middle;
+            var isKnotsDefault = Knots.Count == 2 && Knots[0].X == Minimum && Knots[0].Y == Minimum && Knots[1].X == Maximum &&
+                                 Knots[1].Y == Maximum;
 
             return isPowerDefault && isKnotsDefault;
         }
@@ -362,17 +362,17 @@ namespace Luminar.Filters.DataModels
             if (realMidX < leftX + MinGap)
             {
                 leftX = realMidX - MinGap;
-                if (leftX < 0)
+                if (leftX < Minimum)
                 {
-                    leftX = 0;
+                    leftX = Minimum;
                 }
             }
             else if (realMidX > rightX - MinGap)
             {
                 rightX = realMidX + MinGap;
-                if (rightX > 1)
+                if (rightX > Maximum)
                 {
-                    rightX = 1;
+                    rightX = Maximum;
                 }
             }
 
@@ -436,7 +436,7 @@ namespace Luminar.Filters.DataModels
             {
                 // Black already at 0 cannot move further left, so Power is clamped to 0.05
                 // instead.
-                if (leftX == 0.0)
+                if (leftX == Minimum)
                 {
                     return leftX + MinGap;
                 }
@@ -448,7 +448,7 @@ namespace Luminar.Filters.DataModels
 
             if ((rightX - MinGap) < newValue)
             {
-                if (rightX == 1.0)
+                if (rightX == Maximum)
                 {
                     return rightX - MinGap;
                 }

@@ -407,8 +407,7 @@ namespace Luminar.Filters.ViewModels
             Func<double, double> xFunc = SplineHelper.PowerFunction(power);
 
             // Samples the spline 1000 times, with X shaped by the power function.
-            var result = SplineHelper.CreatePreparedSplineCurve(points, 1000, xFunc);
-            return result;
+            return SplineHelper.CreatePreparedSplineCurve(points, CurveDataModel.SplineSegmentsCount, xFunc);
         }
 
         private PathSegmentCollection GetPolyLineSegments(List<Point> splinePoints)
@@ -435,7 +434,7 @@ namespace Luminar.Filters.ViewModels
             int result = 0;
             foreach (Point knot in _data.Knots)
             {
-                if (Math.Abs(point.X - knot.X) * _displayWidth < 9.0 && Math.Abs(point.Y - knot.Y) * _displayHeight < 9.0)
+                if (Math.Abs(point.X - knot.X) * _displayWidth < CurveDataModel.KnotHitRadius && Math.Abs(point.Y - knot.Y) * _displayHeight < CurveDataModel.KnotHitRadius)
                 {
                     return result;
                 }
@@ -484,7 +483,7 @@ namespace Luminar.Filters.ViewModels
             {
                 // Caps the curve at 10 knots. A click on empty space does nothing once the cap is
                 // reached.
-                if (_data.Knots.Count >= 10)
+                if (_data.Knots.Count >= CurveDataModel.MaxKnotsCount)
                 {
                     return;
                 }

@@ -178,7 +178,7 @@ namespace Luminar.Filters.Models.Effects
 
 		public bool IsDefault()
 		{
-			return _power == 0.5 && Knots.Count == 2 && Knots[0] == new Point(Minimum, Minimum) && Knots[1] == new Point(Maximum, Maximum);
+			return _power == Middle && Knots.Count == 2 && Knots[0] == new Point(Minimum, Minimum) && Knots[1] == new Point(Maximum, Maximum);
 		}
 
 		void UpdateBendAdjuster(double newValue)

@@ -357,7 +357,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         private List<Point> CalculateSpline(List<Point> points, double power)
         {
-            return SplineHelper.CreatePreparedSplineCurve(points, 1000, SplineHelper.PowerFunction(power));
+            return SplineHelper.CreatePreparedSplineCurve(points, CurveDataModel.SplineSegmentsCount, SplineHelper.PowerFunction(power));
         }
 
         private PathSegmentCollection GetPolyLineSegments(List<Point> splinePoints)
@@ -383,7 +383,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
                 // The point uses the knots' 0..1 units, and scaling the gap gives pixels. A knot
                 // is hit when it is under 9 pixels away on both axes. On a 300-wide area, x 0.50
                 // against 0.52 is 6 pixels, a hit. The first match in list order wins.
-                if (Math.Abs(point.X - knot.X) * _displayWidth < 9 && Math.Abs(point.Y - knot.Y) * _displayHeight < 9)
+                if (Math.Abs(point.X - knot.X) * _displayWidth < CurveDataModel.KnotHitRadius && Math.Abs(point.Y - knot.Y) * _displayHeight < CurveDataModel.KnotHitRadius)
                 {
                     return index;
                 }
@@ -431,7 +431,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
             _draggingKnotIndex = GetKnotIndexFromPoint(point.Value);
             if (_draggingKnotIndex == -1)
             {
-                if (_data.Knots.Count >= 10)
+                if (_data.Knots.Count >= CurveDataModel.MaxKnotsCount)
                 {
                     return;
                 }

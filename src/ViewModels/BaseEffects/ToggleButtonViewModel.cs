@@ -38,7 +38,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
                 _model.SetVisualValue(Default);
                 updatevalue = Default;
             }
-            _currentOverlayPixelsType = default(OverlayPixelsTypeEnum);
+            _currentOverlayPixelsType = OverlayPixelsTypeEnum.None;
             _model.PreviewUpdateValue(update.Value, _currentOverlayPixelsType);
             _altKeyPressed = false;
             if (WriteToHistory != null)
