@@ -559,9 +559,7 @@ namespace Luminar.Filters.DataModels
 
             // Weighted average that keeps that ratio for the new black; for example black 0, Power
             // 0.5, white 1 and new black 0.2 give Power 0.6.
-            var powerValueWhenBlackChanged = (rightX + leftWeight * newBlackValue) / (1 + leftWeight);
-
-            return powerValueWhenBlackChanged;
+            return (rightX + leftWeight * newBlackValue) / (1 + leftWeight);
         }
 
         /// <summary>
@@ -576,9 +574,7 @@ namespace Luminar.Filters.DataModels
             var rightWeight = (Knots[Knots.Count - 1].X - Power) / (Power - leftX);
 
             // For example black 0, Power 0.5, white 1 and new white 0.8 give Power 0.4.
-            var powerValueWhenWhiteChanged = (newWhiteValue + rightWeight * leftX) / (1 + rightWeight);
-
-            return powerValueWhenWhiteChanged;
+            return (newWhiteValue + rightWeight * leftX) / (1 + rightWeight);
         }
 
         /// <summary>

@@ -50,9 +50,7 @@ namespace Luminar.Filters.Tabs
             {
                 if (_currentTab != value)
                 {
-                    TContent oldTab = _currentTab;
-                    TContent newTab = value;
-                    ChangeTab(oldTab, newTab);
+                    ChangeTab(_currentTab, value);
                     _currentTab = value;
                     RaisePropertyChanged(nameof(CurrentTab));
                 }
@@ -64,8 +62,7 @@ namespace Luminar.Filters.Tabs
             {
                 // Buttons match tabs by TypeName, not by reference; a null new tab unchecks every
                 // button.
-                bool isChecked = tabButton.GetTab().TypeName.Equals(newTab?.TypeName);
-                tabButton.IsChecked = isChecked;
+                tabButton.IsChecked = tabButton.GetTab().TypeName.Equals(newTab?.TypeName);
             }
 
             // The old tab leaves before the new one enters, so shared state is released before it
@@ -101,8 +98,7 @@ namespace Luminar.Filters.Tabs
         /// </summary>
         protected virtual void SetFirstTab()
         {
-           var firstTab = TabButtons.First();
-           CheckButton(firstTab);
+           CheckButton(TabButtons.First());
         }
         /// <summary>
         /// Checked buttons update at once; unchecked ones are queued on the UI dispatcher and

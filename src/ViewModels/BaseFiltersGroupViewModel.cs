@@ -400,7 +400,6 @@ namespace Luminar.Filters.ViewModels
         private void OnLayoutSelectionActiveChanged(bool isLayoutSelectionActive)
         {
             IsLayoutSelectionActive = isLayoutSelectionActive;
-            _ = _filtersGroupModel;
         }
 
         private void OnFiltersAmountChanged(double amount)

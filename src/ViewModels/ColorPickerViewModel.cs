@@ -139,20 +139,16 @@ namespace Luminar.Filters.ViewModels
         {
             // Data that is missing or of another type gives an empty map, so later loops always
             // have a collection to walk.
-            object presetsObj = _filterModel.GetExpandedFilterData("Presets", layerInfo);
-            Dictionary<string, Dictionary<string, double?>>
-                result = presetsObj as Dictionary<string, Dictionary<string, double?>>;
-            return result ?? new Dictionary<string, Dictionary<string, double?>>();
+            return _filterModel.GetExpandedFilterData("Presets", layerInfo) as Dictionary<string, Dictionary<string, double?>>
+                ?? new Dictionary<string, Dictionary<string, double?>>();
         }
 
         private IEnumerable<EffectModel> GetEffects()
         {
             // Yields Temperature, then Tint, for this effect name.
-            EffectModel temperatureEffectModel = _filterModel.GetEffect(TemperatureParam, _effectName);
-            yield return temperatureEffectModel;
+            yield return _filterModel.GetEffect(TemperatureParam, _effectName);
 
-            EffectModel tintEffectModel = _filterModel.GetEffect(TintParam, _effectName);
-            yield return tintEffectModel;
+            yield return _filterModel.GetEffect(TintParam, _effectName);
         }
 
         private void InitPresets()

@@ -48,8 +48,7 @@ namespace Luminar.Filters.Models.Filters
         private void RaiseSunRaysLayerFilterChanged()
         {
             FiltersGroupModel fg = GetFiltersGroupModel();
-            ILayer currentLayer = fg.GetCurrentLayer();
-            fg.RaiseSunLightRaysFilterChanged(currentLayer, GetDTO());
+            fg.RaiseSunLightRaysFilterChanged(fg.GetCurrentLayer(), GetDTO());
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Luminar.Filters.Models.Filters
 
         private void RaisePickerFilterChanged()
         {
-            FiltersGroupModel fg = GetFiltersGroupModel();
-            fg.RaisePickerFilterChanged(GetDTO());
+            GetFiltersGroupModel().RaisePickerFilterChanged(GetDTO());
         }
 
         protected override string GetPresetEffectsGroupName()

@@ -227,8 +227,7 @@ namespace Luminar.Filters.ViewModels.Base
 
 			// Continuations run asynchronously, so completing from a UI command does not run the
 			// waiting code inline.
-			var threadCreationOptions = TaskCreationOptions.RunContinuationsAsynchronously;
-			_animationTaskSource = new TaskCompletionSource<bool>(threadCreationOptions);
+			_animationTaskSource = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 		}
 
 		private void CompleteAnimation()

@@ -317,14 +317,11 @@ namespace Luminar.Filters.ViewModels.BaseEffects
         /// </summary>
         private ICommonMenuItem GetMenuItem(string file, bool canDelete = false)
         {
-            var deletecmd = canDelete ? DeleteProfileCommand : null;
-            var menuitem = new MenuSelectableItem(file, DcpFilesCollection.GetProfileName(file, _cameraName, _cameraModel), UseProfileCommand)
+            return new MenuSelectableItem(file, DcpFilesCollection.GetProfileName(file, _cameraName, _cameraModel), UseProfileCommand)
             {
                 CanDelete = canDelete,
-                DeleteCommand = deletecmd
+                DeleteCommand = canDelete ? DeleteProfileCommand : null
             };
-
-            return menuitem;
         }
 
         /// <summary>

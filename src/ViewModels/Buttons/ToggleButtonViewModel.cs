@@ -23,8 +23,7 @@ namespace Luminar.Filters.ViewModels.Buttons
 		protected override void CheckCommandExecute()
 		{
 			// Toggles between 0 and 10, for example 10 becomes 0 and 0 becomes 10.
-			var val = _effectModel.Value.ToBool() ? 0d : CheckButtonValue;
-			_effectModel.UpdateValue(val, true, false);
+			_effectModel.UpdateValue(_effectModel.Value.ToBool() ? 0d : CheckButtonValue, true, false);
 			UpdateIsChecked();
 		}
 

@@ -81,7 +81,7 @@ namespace Luminar.Filters.ViewModels.Filters
         {
             base.OnCurrentActiveLayoutChanged(layout);
             IFilterDTO dto = GetModel().GetDTO();
-            IsStartPaintChecked = (object)layout == (object)dto && _model.IsSunRaysMode;
+            IsStartPaintChecked = layout == dto && _model.IsSunRaysMode;
         }
 
         #endregion Callbacks
