@@ -23,11 +23,11 @@ namespace Luminar.Filters.Converters
                 var count = GetCount(values[2]);
                 if (values.Length == 3 && count > 0)
                 {
-                    var text = ((values[1] as ContentPresenter)?.DataContext as Control)?.DataContext;
+                    var item = ((values[1] as ContentPresenter)?.DataContext as Control)?.DataContext;
                     if (values[0] is ItemsControl itemsControl)
                     {
                         var lastItem = GetLastItem(itemsControl, count - 1);
-                        return Equals(lastItem, text);
+                        return Equals(lastItem, item);
                     }
                 }
             }
@@ -52,14 +52,14 @@ namespace Luminar.Filters.Converters
             return count;
         }
 
-        private static object GetLastItem(ItemsControl itemsControl, int count)
+        private static object GetLastItem(ItemsControl itemsControl, int index)
         {
-            var item = itemsControl.Items[count];
+            var item = itemsControl.Items[index];
             // Expandable group items are skipped from the end backwards. If all of them are
             // skipped, null is returned and compared.
             if (item is ExpandableFilterItemViewModel || item is ConditionalEnabledExpandableItemWrapper)
             {
-                return count <= 0 ? null : GetLastItem(itemsControl, count - 1);
+                return index <= 0 ? null : GetLastItem(itemsControl, index - 1);
             }
 
             return item;

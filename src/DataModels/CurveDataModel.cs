@@ -582,19 +582,19 @@ namespace Luminar.Filters.DataModels
         /// </summary>
         private void MoveEdgeKnotAtIndex(int index, Point relativePoint)
         {
-            var leftX = 0.0;
+            var edgeX = 0.0;
 
             if (index == 0)
             {
-                leftX = CalculateBlackValue(relativePoint.X);
+                edgeX = CalculateBlackValue(relativePoint.X);
             }
 
             if (index == _knots.Count - 1)
             {
-                leftX = CalculateWhiteValue(relativePoint.X);
+                edgeX = CalculateWhiteValue(relativePoint.X);
             }
            
-            var correctedPoint = new Point(leftX, relativePoint.Y);
+            var correctedPoint = new Point(edgeX, relativePoint.Y);
 
             RemapKnotsRange(index, correctedPoint);
         }
@@ -650,7 +650,7 @@ namespace Luminar.Filters.DataModels
             var power = SplineHelper.PowerFunction(newBend);
             // Raising to 1/PowerFunction(old bend) undoes the previous warp before the new one is
             // applied, so repeated changes do not compound.
-            var counter = 1.0 / SplineHelper.PowerFunction(_bend);
+            var oldPowerReverse = 1.0 / SplineHelper.PowerFunction(_bend);
 
             for (var i = 1; i < _knots.Count - 1; i++)
             {
@@ -659,7 +659,7 @@ namespace Luminar.Filters.DataModels
                 // Normalizes the vertex so if leftmostX == 0 and rightmostX == 1, then normalizedVertex == vertex
                 var normalizedVertex = (point.X - minX) / (maxX - minX);
 
-                normalizedVertex = Math.Pow(normalizedVertex, counter);
+                normalizedVertex = Math.Pow(normalizedVertex, oldPowerReverse);
                 normalizedVertex = Math.Pow(normalizedVertex, power);
 
                 // Transforms normalized vertex back into its range

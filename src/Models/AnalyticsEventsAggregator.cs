@@ -54,11 +54,11 @@ namespace Luminar.Filters.Models
         {
             if (!_dataProvider.CanSendRequest()) return;
 
-            var xml = _dataProvider.GetData();
+            var data = _dataProvider.GetData();
             AnalyticsEventsEnum type = _dataProvider.GetEventType();
             string docGuid = _dataProvider.GetCurrentDocumentGuid();
 
-            Analytics.SendAsync(type, xml, docGuid);
+            Analytics.SendAsync(type, data, docGuid);
         }
 
         /// <summary>

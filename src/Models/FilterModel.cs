@@ -103,13 +103,13 @@ namespace Luminar.Filters.Models
         /// </summary>
         public void SetOptionalData(IEffectDTO effect, bool saveToHistory) {
             try {
-                _parentFiltersGroup.SetOptionalDataEffect(GetIHistoryStepBuilder(effect), _filterDTO.FilterType, effect, saveToHistory);
+                _parentFiltersGroup.SetOptionalDataEffect(GetHistoryNameBuilder(effect), _filterDTO.FilterType, effect, saveToHistory);
             }
             catch (OperationCanceledException) {
             }
 
         }
-        protected virtual IHistoryNameBuilder GetIHistoryStepBuilder(IEffectDTO effect) {
+        protected virtual IHistoryNameBuilder GetHistoryNameBuilder(IEffectDTO effect) {
             return new HistoryNameBuilder(Name, FilterType, effect);
         }
 
@@ -133,17 +133,17 @@ namespace Luminar.Filters.Models
             _parentFiltersGroup.PreviewSetEffectParameter(effect, value, pixelsType);
         }
 
-        internal void PreviewUpdateOpacity(uint layerID, double newOpacity) {
-            _parentFiltersGroup.PreviewUpdateOpacity(layerID, newOpacity);
+        internal void PreviewUpdateOpacity(uint filterID, double newOpacity) {
+            _parentFiltersGroup.PreviewUpdateOpacity(filterID, newOpacity);
         }
 
         internal void PreviewUpdateFiltersAmount(double newAmount) {
             _parentFiltersGroup.PreviewUpdateFiltersAmount(newAmount);
         }
 
-        internal void UpdateFiltersAmount(double newOpacity) {
+        internal void UpdateFiltersAmount(double newAmount) {
             try {
-                _parentFiltersGroup.UpdateFiltersAmount(newOpacity);
+                _parentFiltersGroup.UpdateFiltersAmount(newAmount);
             }
             catch (OperationCanceledException) {
             }
@@ -153,8 +153,8 @@ namespace Luminar.Filters.Models
             return _parentFiltersGroup.GetFiltersAmount();
         }
 
-        internal void UpdateOpacity(uint layerID, double newOpacity) {
-            _parentFiltersGroup.UpdateOpacity(layerID, newOpacity);
+        internal void UpdateOpacity(uint filterID, double newOpacity) {
+            _parentFiltersGroup.UpdateOpacity(filterID, newOpacity);
         }
 
         /// <summary>
@@ -345,8 +345,8 @@ namespace Luminar.Filters.Models
         /// </summary>
         protected List<IEffectDTO> GetFullListEffects() {
             var list = new List<IEffectDTO>(_filterDTO.Effects);
-            _filterDTO.SubFilters.ForEachNullSafe(sublayer => {
-                list.AddRange(sublayer.Effects);
+            _filterDTO.SubFilters.ForEachNullSafe(subFilter => {
+                list.AddRange(subFilter.Effects);
             });
             return list;
         }
@@ -360,12 +360,12 @@ namespace Luminar.Filters.Models
             List<IEffectDTO> effects = GetFullListEffects();
 
             foreach (var effect in effects) {
-                var efectModel = Effects.FirstOrDefault(x => x.ParamName == effect.ParamName && x.EffectName == effect.EffectName);
-                efectModel?.UpdateModel(effect, _document);
-                if (efectModel == null) {
+                var effectModel = Effects.FirstOrDefault(x => x.ParamName == effect.ParamName && x.EffectName == effect.EffectName);
+                effectModel?.UpdateModel(effect, _document);
+                if (effectModel == null) {
                     continue;
                 }
-                efectModel.UpdateEnabled(effects);
+                effectModel.UpdateEnabled(effects);
             }
         }
 

@@ -62,10 +62,10 @@ namespace Luminar.Filters.Models.Effects
 			if (knot.X < Minimum || knot.Y < Minimum || knot.X > Maximum || knot.Y > Maximum)
 				return -1;
 
-			var last = Knots[0];
-			var first = Knots.Last();
+			var first = Knots[0];
+			var last = Knots.Last();
 
-			if (knot.X < last.X || knot.X > first.X) return -1;
+			if (knot.X < first.X || knot.X > last.X) return -1;
 
 			Knots.Add(knot);
 			Knots.Sort(ComparePointsByX);
@@ -390,17 +390,17 @@ namespace Luminar.Filters.Models.Effects
 			if (newBend == _bend) return;
 
 			double blackX = Knots[0].X;
-			double whilteX = Knots[Knots.Count - 1].X;
+			double whiteX = Knots[Knots.Count - 1].X;
 			double newPower = SplineHelper.PowerFunction(newBend);
 			double oldPowerReverse = 1 / SplineHelper.PowerFunction(_bend);
 
 			for (int i = 1; i < Knots.Count - 1; i++)
 			{
 				Point knot = Knots[i];
-				double x = (knot.X - blackX) / (whilteX - blackX);
+				double x = (knot.X - blackX) / (whiteX - blackX);
 				x = Math.Pow(x, oldPowerReverse);
 				x = Math.Pow(x, newPower);
-				knot.X = x * (whilteX - blackX) + blackX;
+				knot.X = x * (whiteX - blackX) + blackX;
 				Knots[i] = knot;
 			}
 			_bend = newBend;

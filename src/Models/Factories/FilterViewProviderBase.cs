@@ -42,11 +42,11 @@ namespace Luminar.Filters.Models.Factories
             }
 
             SingleFilterView singleFilterView = CreatedViews[LastUnusedIndex];
-            FrameworkElement view1 = singleFilterView.FilterViewContent.Content as FrameworkElement;
-            if (view1 != null)
+            FrameworkElement contentView = singleFilterView.FilterViewContent.Content as FrameworkElement;
+            if (contentView != null)
             {
                 singleFilterView.SetDataContext(viewModel);
-                view1.DataContext = viewModel;
+                contentView.DataContext = viewModel;
             }
             singleFilterView.FilterType = filter.FilterType;
             LastUnusedIndex++;

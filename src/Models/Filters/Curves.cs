@@ -39,21 +39,21 @@ namespace Luminar.Filters.Models.Filters
             // The subscription is made once per instance and removed by Dispose, when the panel
             // showing this model is let go; until then the render manager holds this model.
             _renderManager = renderManager.OrThrowIfNull(nameof(renderManager));
-            _renderManager.HistogramChanged += ImageStorageOnHistogramImagesChanged;
+            _renderManager.HistogramChanged += RenderManagerOnHistogramChanged;
         }
 
         #endregion
 
         #region Methods
 
-        private void ImageStorageOnHistogramImagesChanged(IHistogramGenerator histogramGenerator)
+        private void RenderManagerOnHistogramChanged(IHistogramGenerator histogramGenerator)
         {
             HistogramImagesChanged?.Invoke(histogramGenerator);
         }
 
         public void Dispose()
         {
-            _renderManager.HistogramChanged -= ImageStorageOnHistogramImagesChanged;
+            _renderManager.HistogramChanged -= RenderManagerOnHistogramChanged;
         }
 
         #endregion
