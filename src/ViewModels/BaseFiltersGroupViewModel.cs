@@ -254,12 +254,12 @@ namespace Luminar.Filters.ViewModels
                     return;
                 }
 
-                if (!((parameters.MovedOver as IFilterView ?? Filters.Last()).Data is BaseFilterViewModel overedLayer))
+                if (!((parameters.MovedOver as IFilterView ?? Filters.Last()).Data is BaseFilterViewModel movedOverFilter))
                 {
                     return;
                 }
 
-                _filterService.ReorderFilter(_container.CurrentImageDocument, movedFilter.GetModel().GetDTO(), overedLayer.GetModel().GetDTO());
+                _filterService.ReorderFilter(_container.CurrentImageDocument, movedFilter.GetModel().GetDTO(), movedOverFilter.GetModel().GetDTO());
             }
             catch (OperationCanceledException)
             {
@@ -450,11 +450,11 @@ namespace Luminar.Filters.ViewModels
                 IEffectModel effectModel = null;
 
                 var model = filterViewModel.GetModel();
-                foreach (var key in model.Effects)
+                foreach (var modelEffect in model.Effects)
                 {
-                    if (key.ParamName == effect.ParamName && key.EffectName == effect.EffectName)
+                    if (modelEffect.ParamName == effect.ParamName && modelEffect.EffectName == effect.EffectName)
                     {
-                        effectModel = key;
+                        effectModel = modelEffect;
                     }
                 }
 
@@ -546,10 +546,10 @@ namespace Luminar.Filters.ViewModels
         {
             foreach (var element in Filters)
             {
-                if (element.Data is BaseFilterViewModel prevFilterViewModel)
+                if (element.Data is BaseFilterViewModel filterViewModel)
                 {
-                    prevFilterViewModel.IsSelectedLayout = prevFilterViewModel.GetModel().GetDTO() == selectedFilter;
-                    prevFilterViewModel.SelectedLayout = selectedFilter;
+                    filterViewModel.IsSelectedLayout = filterViewModel.GetModel().GetDTO() == selectedFilter;
+                    filterViewModel.SelectedLayout = selectedFilter;
                 }
             }
         }
@@ -680,9 +680,9 @@ namespace Luminar.Filters.ViewModels
 
             foreach (var element in Filters)
             {
-                if (element.Data is BaseFilterViewModel prevFilterViewModel)
+                if (element.Data is BaseFilterViewModel filterViewModel)
                 {
-                    prevFilterViewModel.OnCurrentActiveLayoutChanged(filterDTO);
+                    filterViewModel.OnCurrentActiveLayoutChanged(filterDTO);
                 }
             }
         }

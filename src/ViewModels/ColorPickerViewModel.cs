@@ -346,13 +346,13 @@ namespace Luminar.Filters.ViewModels
 
                         if (presetAttr.Value.HasValue)
                         {
-                            double preset = presetAttr.Value.Value;
+                            double presetValue = presetAttr.Value.Value;
                             // use a tolerance in double comparison instead of equals off the equality operator
-                            bool isChanged = !dto.Value.IsCloseTo(preset);
+                            bool isChanged = !dto.Value.IsCloseTo(presetValue);
 
                             if (isChanged)
                             {
-                                changes.Add((dto, preset));
+                                changes.Add((dto, presetValue));
                             }
                         }
                     }
@@ -410,8 +410,8 @@ namespace Luminar.Filters.ViewModels
         {
             // Temperature is converted to the model scale by FiltersHelper, while Tint is passed
             // on unchanged; each write then checks the preset name again.
-            float uiTemperature = FiltersHelper.ConvertTemperatureForPickerToModel(Convert.ToSingle(temperatureTint.Temperature));
-            SetEffectValue(TemperatureParam, uiTemperature);
+            float modelTemperature = FiltersHelper.ConvertTemperatureForPickerToModel(Convert.ToSingle(temperatureTint.Temperature));
+            SetEffectValue(TemperatureParam, modelTemperature);
             SetEffectValue(TintParam, temperatureTint.Tint);
         }
         #endregion

@@ -156,7 +156,7 @@ namespace Luminar.Filters.ViewModels
             _renderManager = renderManager;
             _composerStorage = composerStorage;
             // Selection is deferred until Curves is created on the next line.
-            var curveItems = dataModels.Select(x => CurveDataViewModel(x));
+            var curveItems = dataModels.Select(x => CreateCurveDataViewModel(x));
 
             Curves = new ObservableCollection<CurveDataViewModel>(curveItems);
             // Curves is already set here, so the setter can build the histogram. If there are no
@@ -185,9 +185,9 @@ namespace Luminar.Filters.ViewModels
             HistogramImage = histogramGenerator.CreateCurvesHistogram(SelectedCurve.HistogramType);
         }
 
-        private CurveDataViewModel CurveDataViewModel(OptionalDataModel<List<float>> x)
+        private CurveDataViewModel CreateCurveDataViewModel(OptionalDataModel<List<float>> dataModel)
         {
-            return new CurveDataViewModel(x, GetColor(x.ParamName), GetHistogramType(x.ParamName), DisplayWidth, DisplayHeight, LineThickness);
+            return new CurveDataViewModel(dataModel, GetColor(dataModel.ParamName), GetHistogramType(dataModel.ParamName), DisplayWidth, DisplayHeight, LineThickness);
         }
 
         /// <summary>

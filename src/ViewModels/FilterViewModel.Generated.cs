@@ -46,7 +46,7 @@ namespace Luminar.Filters.ViewModels
         private bool _isQuickCompare;
 
         private DelegateCommand<bool?> _maskButtonCheckedCommand;
-        private DelegateCommand _addToDocumentCommandPostAction;
+        private DelegateCommand _editMaskPopupItemChangedCommandPostAction;
         private Guid _stateOnExpand;
         private ObservableCollection<IFilterItem> _items;
 
@@ -96,7 +96,7 @@ namespace Luminar.Filters.ViewModels
             _maskButtonCheckedCommand ?? (_maskButtonCheckedCommand = new DelegateCommand<bool?>(MaskButtonCheckedCommandExecute));
 
         public override DelegateCommand EditMaskPopupItemChangedCommandPostAction =>
-            _addToDocumentCommandPostAction ?? (_addToDocumentCommandPostAction = new DelegateCommand(EditMaskPopupItemChangedPostActionExecute));
+            _editMaskPopupItemChangedCommandPostAction ?? (_editMaskPopupItemChangedCommandPostAction = new DelegateCommand(EditMaskPopupItemChangedPostActionExecute));
 
         public override bool IsBrushSettingsVisible
         {
@@ -242,10 +242,10 @@ namespace Luminar.Filters.ViewModels
         {
             if (_stateOnExpand != GetCurrentState() && IsFilterChanged)
             {
-                FilterValuesProvider values = IOContainer.Instance.Resolve<FilterValuesProvider>();
-                if (values.CanSendRequest())
+                FilterValuesProvider valuesProvider = IOContainer.Instance.Resolve<FilterValuesProvider>();
+                if (valuesProvider.CanSendRequest())
                 {
-                    SendAnalyticsEvent(AnalyticsEventsEnum.InstrumentQuickPreset, values.GetData());
+                    SendAnalyticsEvent(AnalyticsEventsEnum.InstrumentQuickPreset, valuesProvider.GetData());
                 }
             }
             else if (!GetModel().EditRemoved)

@@ -19,10 +19,10 @@ namespace Luminar.Filters.Views
       this.InitializeComponent();
     }
 
-    public void SetDataContext(IHighlightable datatContext)
+    public void SetDataContext(IHighlightable dataContext)
     {
-      DataContext = datatContext;
-      Data = datatContext;
+      DataContext = dataContext;
+      Data = dataContext;
     }
 
     public void RaiseFilterSelected()

@@ -93,7 +93,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         #region Meth
 
-        private void LoadTexture(ICommonMenuItem item)
+        private void LoadCustomLutFile(ICommonMenuItem item)
         {
             var dialog = FileDialogHelper.CreateLutFileDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -115,8 +115,8 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         private void PreviewLut(ICommonMenuItem item)
         {
-            var imagePath = (string)item.ItemData;
-            PreviewLut(imagePath);
+            var lutPath = (string)item.ItemData;
+            PreviewLut(lutPath);
         }
 
         #endregion
@@ -172,7 +172,7 @@ namespace Luminar.Filters.ViewModels.BaseEffects
             // Fixed actions come first, then the optional recent block, then the catalogue.
             var items = new ObservableCollection<ICommonMenuItem>
             {
-                new MenuSelectableItem(TranslatorExtension.Translate("Load Custom LUT File..."), LoadTexture),
+                new MenuSelectableItem(TranslatorExtension.Translate("Load Custom LUT File..."), LoadCustomLutFile),
                 MenuSeparator,
                 new MenuSelectableItem(TranslatorExtension.Translate("Download New LUT Files..."), DownloadFiles),
                 MenuSeparator
@@ -269,31 +269,31 @@ namespace Luminar.Filters.ViewModels.BaseEffects
 
         #endregion Notifications
 
-        private void LoadLut(string imagePath)
+        private void LoadLut(string lutPath)
         {
-            if (string.IsNullOrEmpty(imagePath))
+            if (string.IsNullOrEmpty(lutPath))
             {
                 return;
             }
 
             // The name is stored before the commit so that UpdateButtonTitle below reads the new
             // LUT name. Null or empty paths never reach this point.
-            _model.SetOptionalDataInfo(GetLutName(imagePath));
-            _model.UpdateValue(imagePath, true);
-            LutFile = imagePath;
-            SaveSettings(imagePath);
+            _model.SetOptionalDataInfo(GetLutName(lutPath));
+            _model.UpdateValue(lutPath, true);
+            LutFile = lutPath;
+            SaveSettings(lutPath);
             UpdateButtonTitle();
         }
 
-        private void PreviewLut(string imagePath)
+        private void PreviewLut(string lutPath)
         {
-            if (string.IsNullOrEmpty(imagePath))
+            if (string.IsNullOrEmpty(lutPath))
             {
                 return;
             }
 
             // Preview only: the model's value, the settings and the checkmarks stay unchanged.
-            _model.PreviewUpdateValue(imagePath);
+            _model.PreviewUpdateValue(lutPath);
         }
 
         private void ReturnPreviewLut()

@@ -14,7 +14,7 @@ namespace Luminar.Filters.ViewModels.Buttons
     {
         #region Fields
 
-        private DelegateCommand _startPaintingCommand;
+        private DelegateCommand _checkCommand;
         private bool? _isChecked;
 	    private bool _isEnabled = true;
 	    #endregion
@@ -43,7 +43,7 @@ namespace Luminar.Filters.ViewModels.Buttons
         {
             get
             {
-                return _startPaintingCommand ?? (_startPaintingCommand = new DelegateCommand(CheckCommandExecute));
+                return _checkCommand ?? (_checkCommand = new DelegateCommand(CheckCommandExecute));
             }
         }
 

@@ -61,7 +61,7 @@ namespace Luminar.Filters.ViewModels.Buttons
 			// The edit must exist before navigating, because the painting view works on it.
 			FilterModel.CreateEditIfNeed();
 
-			SubscribeSpaceEvent();
+			SubscribeEscapeKeyEvent();
 
 			// StartPaint runs only after navigation has finished.
 			await NavigationManager.Instance.NavigateToModuleAsync(_paintViewType).FreeContext();
@@ -76,7 +76,7 @@ namespace Luminar.Filters.ViewModels.Buttons
 				await NavigationManager.Instance.NavigateToPreviousModuleAsync();
 			}
 
-			UnSubscribeSpaceEvent();
+			UnsubscribeEscapeKeyEvent();
 		}
 
 		public virtual void Uncheck()
@@ -88,7 +88,7 @@ namespace Luminar.Filters.ViewModels.Buttons
 		
 		protected abstract void OnEscapeKeyDownEvent(KeyEventArgs e);
 
-		private void OnCurrentLayerChanged(ILayer a)
+		private void OnCurrentLayerChanged(ILayer layer)
 		{
 			// Any layer switch clears the check, without navigating away.
 			IsChecked = false;
@@ -101,16 +101,16 @@ namespace Luminar.Filters.ViewModels.Buttons
 			if (view != _paintViewType)
 			{
 				IsChecked = false;
-				UnSubscribeSpaceEvent();
+				UnsubscribeEscapeKeyEvent();
 			}
 		}
 
-		private void SubscribeSpaceEvent()
+		private void SubscribeEscapeKeyEvent()
 		{
 			_escapeKeyEventSubscription = EventAggregator.GetEvent<EscapeKeyDownEvent>().Subscribe(OnEscapeKeyDownEvent, ThreadOption.UIThread);
 		}
 
-		private void UnSubscribeSpaceEvent()
+		private void UnsubscribeEscapeKeyEvent()
 		{
 			// A null token (Uncheck before any Check) or one already released (Uncheck after a
 			// navigation away) finds no subscription and changes nothing.

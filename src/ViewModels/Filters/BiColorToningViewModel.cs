@@ -314,8 +314,8 @@ namespace Luminar.Filters.ViewModels.Filters
                 string stepTittle = $"{_model.Name}: {Common.Localizer.Helpers.TranslatorExtension.Translate(effectModel.Name)}";
                 // The value is compared exactly with 1: a value of 1 logs Enabled, and any other,
                 // such as 0 or 0.5, logs Disabled.
-                string callafter = effectModel.Value == 1 ? Common.Localizer.Helpers.TranslatorExtension.Translate("Enabled") : Common.Localizer.Helpers.TranslatorExtension.Translate("Disabled");
-                _model.AddHistoryStep(stepTittle, callafter);
+                string stepInfo = effectModel.Value == 1 ? Common.Localizer.Helpers.TranslatorExtension.Translate("Enabled") : Common.Localizer.Helpers.TranslatorExtension.Translate("Disabled");
+                _model.AddHistoryStep(stepTittle, stepInfo);
             }
             catch (OperationCanceledException)
             {

@@ -186,16 +186,16 @@ namespace Luminar.Filters.ViewModels.Filters
 
                 if (subItem is BaseEffects.BaseEffectViewModel effect)
                 {
-                    var needShowEffect = false;
+                    var needHideEffect = false;
                     foreach (var check in subItems)
                     {
                         if (check is BaseEffects.SliderViewModel checkSlider && checkSlider.Caption == effect.Caption && checkSlider.IsRaw)
                         {
-                            needShowEffect = true;
+                            needHideEffect = true;
                         }
                     }
 
-                    subItem.SetIsVisible(!needShowEffect);
+                    subItem.SetIsVisible(!needHideEffect);
                 }
             }
         }

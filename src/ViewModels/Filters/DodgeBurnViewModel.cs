@@ -98,10 +98,10 @@ namespace Luminar.Filters.ViewModels.Filters
         public override void OnCurrentActiveLayoutChanged(ILayout layout)
         {
             base.OnCurrentActiveLayoutChanged(layout);
-            var currentLayout = GetModel().GetDTO();
+            var filterDto = GetModel().GetDTO();
             // Compares the new layout with the model's DTO; e.g. switching to another layout shows
             // painting off even while the model is still in dodge-burn mode.
-            IsStartPaintChecked = layout == currentLayout && _model.IsDodgeBurnMode;
+            IsStartPaintChecked = layout == filterDto && _model.IsDodgeBurnMode;
         }
 
         private void StartPaintingCommandExecute()

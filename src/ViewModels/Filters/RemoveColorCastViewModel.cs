@@ -49,7 +49,7 @@ namespace Luminar.Filters.ViewModels.Filters
                 Color.Value = Color.Minimum;
             }
 
-            if (sender is ComboboxViewModel comboBox1 && comboBox1.Value == 2 && Color.Value != _colorValue)
+            if (sender is ComboboxViewModel methodComboBox && methodComboBox.Value == 2 && Color.Value != _colorValue)
             {
                 Color.Value = _colorValue;
             }
