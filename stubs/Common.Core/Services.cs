@@ -307,7 +307,8 @@ namespace Common.Core.Services
     /// <summary>A mask is held as a byte per pixel of a 16 x 16 grid: 255 shows the filter, 0 hides it.</summary>
     public class MasksService : DocumentServiceBase, IMasksService
     {
-        private const int MaskSize = 16 * 16;
+        private const int MaskSide = 16;
+        private const int MaskSize = MaskSide * MaskSide;
         private byte[] _copied;
 
         public bool CanCopy => _copied != null;
@@ -350,7 +351,7 @@ namespace Common.Core.Services
         {
             var filter = Doc(document).FindFilter(filterID);
             filter.Mask = mask;
-            filter.ImageMask = mask == null ? null : BitmapSource.Create(16, 16, 96, 96, PixelFormats.Gray8, null, mask, 16);
+            filter.ImageMask = mask == null ? null : BitmapSource.Create(MaskSide, MaskSide, 96, 96, PixelFormats.Gray8, null, mask, MaskSide);
             AddStep(document, stepName != null, $"{filter.Name}: {stepName}");
             Aggregator.GetEvent<FilterMaskChanged>().Publish(new MaskChangedParameters(filter.ID, filter.ImageMask));
             PublishFilterUpdated(filter);
